@@ -1,0 +1,47 @@
+#region 弧弧线图元接口
+using System.Drawing.Drawing2D;
+
+using SimpleGraphic.SGCore;
+using SimpleGraphic.SGShape;
+using SimpleGraphic.SGDataFile;
+using SimpleGraphic.SGUtil;
+
+namespace SimpleGraphic.SGElement
+{
+    #region 接口.线状元素
+    /// <summary>
+    /// 弧线图元接口
+    /// </summary>
+    public interface ISGArcElement : ISGElement, ISGClone
+    {
+        #region 属性
+        #region 矩形线的颜色 BoundColor
+        /// <summary>
+        /// 矩形线的颜色
+        /// </summary>
+        SGCore.ISGRGBColor BoundColor { get;set; }
+        #endregion	
+
+        #region 线宽，米为单位 BoundWidth
+        /// <summary>
+        /// 线宽，米为单位
+        /// </summary>
+        float BoundWidth { get;set; }
+        #endregion	
+
+        #region 取得或设置图形外包矩形虚线样式 DashStyle
+        /// <summary>
+        /// 取得或设置图形外包矩形虚线样式
+        /// </summary>
+        DashStyle DashStyle { get;set; }
+
+        #endregion
+        #endregion 
+
+    }
+    #endregion
+}
+
+
+
+#endregion
