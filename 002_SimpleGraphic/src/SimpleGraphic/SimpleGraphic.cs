@@ -10,12 +10,7 @@ using SimpleGraphic.SGUtil;
 using SimpleGraphic.SGElement;
 
 using SimpleGraphic.SGShape;
-using SimpleGraphic.SGMath;
-using SimpleGraphic.SGSymbol;
-using SimpleGraphic.SGDCLINK;
 using SimpleGraphic.Base;
-using SimpleGraphic.Configuration;
-using SimpleGraphic.SGSymbol.Color.GB;
 using System.Diagnostics;
 namespace SimpleGraphic
 {
@@ -602,7 +597,7 @@ namespace SimpleGraphic
             this.Controls.Add(this.hScrollBar);
             this.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.Size = new System.Drawing.Size(357, 251);
-            this.OnReceaveText += new SimpleGraphic.Base.SimpleGraphicBase.ReceaveText(this.SimpleGraphic_OnReceaveText);
+            this.OnReceaveText += new global::SimpleGraphic.Base.SimpleGraphicBase.ReceaveText(this.SimpleGraphic_OnReceaveText);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SimpleGraphic_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SimpleGraphic_MouseMove);
             this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.SimpleGraphic_MouseDoubleClick);

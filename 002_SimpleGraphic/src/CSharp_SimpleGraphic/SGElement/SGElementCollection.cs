@@ -153,7 +153,7 @@ namespace SimpleGraphic.SGElement
         /// 克隆本要素集合
         /// </summary>
         /// <returns></returns>
-        public SimpleGraphic.SGCore.ISGClone Clone()
+        public global::SimpleGraphic.SGCore.ISGClone Clone()
         {
             ISGElementCollection clone = new SGElementCollection();
             for (int i = 0; i < Count; i++)

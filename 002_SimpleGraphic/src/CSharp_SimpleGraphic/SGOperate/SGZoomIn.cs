@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGElement;
 using SimpleGraphic.SGShape;
-using SimpleGraphic.SGSheet;
 
 using SimpleGraphic.Base;
 using SimpleGraphic.SGUtil;

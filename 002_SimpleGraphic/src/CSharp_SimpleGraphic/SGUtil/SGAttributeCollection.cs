@@ -199,7 +199,7 @@ namespace SimpleGraphic.SGUtil
 
         #region ISGClone 成员
 
-        public SimpleGraphic.SGCore.ISGClone Clone()
+        public global::SimpleGraphic.SGCore.ISGClone Clone()
         {
             ISGAttributeCollection attributes = new SGAttributeCollection();
             for (int i = 0; i < list.Count; i++)

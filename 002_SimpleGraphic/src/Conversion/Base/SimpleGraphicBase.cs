@@ -36,7 +36,7 @@ namespace SimpleGraphic.Base
 
         private void SimpleGraphicBase_MouseDown(object sender, MouseEventArgs e)
         {
-            SetFocus(this.Handle);
+            this.Focus();
         }
 
         protected override void Dispose(bool disposing)

@@ -70,7 +70,7 @@ namespace SimpleGraphic.SGOperate
         {
             if (m_FeedBackElement == null)
                 return;
-            if (m_FeedBackElement.Geometry.Type != SGGeometryTypeEnum.geometryPoint)
+            if (m_FeedBackElement.Geometry.Type != SGGeometryTypeEnum.geometryPointType)
                 return;
 
             m_endPoint = snapPoint;
@@ -91,7 +91,7 @@ namespace SimpleGraphic.SGOperate
         {
             if (m_FeedBackElement == null)
                 return;
-            if (m_FeedBackElement.Geometry.Type != SGGeometryTypeEnum.geometryPoint)
+            if (m_FeedBackElement.Geometry.Type != SGGeometryTypeEnum.geometryPointType)
                 return;
 
             m_endPoint = snapPoint;

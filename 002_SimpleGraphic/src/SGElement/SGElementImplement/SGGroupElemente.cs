@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using SimpleGraphic.SGCore;
-using SimpleGraphic.SGDrawing;
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGUtil;
 using System.Xml;

@@ -2,14 +2,12 @@ using System;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.Security;
-using SimpleGraphic.CommandCore;
 using SimpleGraphic.SGElement;
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGUtil;
 using System.Windows.Forms;
 using System.Xml;
 using SimpleGraphic.Base;
-using SimpleGraphic.SGPlot;
 using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 

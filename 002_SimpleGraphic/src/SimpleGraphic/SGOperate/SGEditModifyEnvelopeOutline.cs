@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using SimpleGraphic.SGElement;
-using SimpleGraphic.SGGeometry;
-using SimpleGraphic.SGGraphic;
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGUtil;
@@ -75,7 +73,7 @@ namespace SimpleGraphic.SGOperate
 
             for (int i = 0; i < _sgControl.FeedBackElements.Count; i++)
             {
-                if (_sgControl.FeedBackElements[i].Geometry.SnapTest(m_startPoint, SGConstData.MIN_DISTANCE, (int)ESGElementType.Control) != null)
+                if (_sgControl.FeedBackElements[i].Geometry.SnapTest(m_startPoint, SGConstData.MIN_DISTANCE, (int)SGSnapRelEnum.snapRelNode) != null)
                 {
                     m_startDraw = true;
 

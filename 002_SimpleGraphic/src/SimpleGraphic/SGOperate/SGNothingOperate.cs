@@ -54,7 +54,7 @@ namespace SimpleGraphic.SGOperate
         {
         }
 
-        public void OnReceaveText(object sender,SimpleGraphic.Base.SGReceaveCharEventArgs e)
+        public void OnReceaveText(object sender,global::SimpleGraphic.Base.SGReceaveCharEventArgs e)
         {
         }
 

@@ -16,6 +16,10 @@ namespace SimpleGraphic.SGShape
         /// <summary>
         /// 主体
         /// </summary>
-        snapRelBody=4
+        snapRelBody=4,
+        /// <summary>
+        /// 中心
+        /// </summary>
+        snapRelCenter=8
     }
 }

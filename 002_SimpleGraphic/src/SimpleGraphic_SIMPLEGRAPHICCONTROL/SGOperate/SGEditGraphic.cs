@@ -8,7 +8,6 @@ using SimpleGraphic.SGShape;
 using SimpleGraphic.SGCore;
 using SimpleGraphic.Base;
 using SimpleGraphic.SGUtil;
-using SimpleGraphic.SGPainter;
 
 namespace SimpleGraphic.SGOperate
 {

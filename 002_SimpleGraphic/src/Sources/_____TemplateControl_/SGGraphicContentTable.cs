@@ -267,7 +267,7 @@ namespace SimpleGraphic
         /// <summary>
         /// sgControl
         /// </summary>
-        public SimpleGraphic.SGCore.ISGControl SGControl
+        public global::SimpleGraphic.SGCore.ISGControl SGControl
         {
             get{return m_sgControl;}
         }

@@ -4,7 +4,6 @@ using System.Drawing;
 
 using SimpleGraphic.SGElement;
 using SimpleGraphic.SGShape;
-using SimpleGraphic.SGDataFile;
 using System.Collections.Generic;
 
 namespace SimpleGraphic.SGCore

@@ -1,7 +1,6 @@
 #region 操作接口
 
 
-using SimpleGraphic.SGDataFile; 
 
 namespace SimpleGraphic.SGCore
 {

@@ -3,7 +3,6 @@
 using System.Drawing;
 
 using SimpleGraphic.SGUtil;
-using SimpleGraphic.SGDataFile;
 
 
 namespace SimpleGraphic.SGCore

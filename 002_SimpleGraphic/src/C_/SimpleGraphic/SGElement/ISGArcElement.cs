@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGShape;
-using SimpleGraphic.SGDataFile;
 using SimpleGraphic.SGUtil;
 
 namespace SimpleGraphic.SGElement

@@ -5,7 +5,6 @@ using System.Xml;
 
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGShape;
-using SimpleGraphic.SGDataFile;
 using System.Drawing.Drawing2D;
 
 

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGUtil;
-using SimpleGraphic.SGDataFile;
 
 namespace SimpleGraphic.SGElement
 {

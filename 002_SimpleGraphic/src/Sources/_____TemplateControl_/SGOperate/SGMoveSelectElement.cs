@@ -5,11 +5,9 @@ using System.Windows.Forms ;
 
 using SimpleGraphic.SGElement;
 using SimpleGraphic.SGShape;
-using SimpleGraphic.SGRelation;
 using SimpleGraphic.SGCore ;
 using SimpleGraphic.Base ;
 using SimpleGraphic.SGUtil;
-using SimpleGraphic.SGSnap;
 
 #endregion 
 

@@ -5,7 +5,6 @@ using System.Drawing;
 
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGElement;
-using SimpleGraphic.SGRule;
 
 
 namespace SimpleGraphic.SGUtil
