@@ -137,7 +137,7 @@ namespace SimpleGraphic.SGCore
                     childGroupElement=(ISGGroupElement)selection[i];
                     addElement.Add(-1, this.SearchElement(recycle, childGroupElement.Elements, shpae, propertyName, value));
                 }
-                if ((propertyName == "" || propertyName == null) || (selection[i][propertyName] == value))
+                if ((propertyName == "" || propertyName == null) || (selection[i].Attributes[propertyName] != null && selection[i][propertyName] == value))
                 {
                     if (selection[i].Geometry.IsIntersect(shpae))
                     {
@@ -150,6 +150,27 @@ namespace SimpleGraphic.SGCore
 
         public ISGElement CreateElement(SGElementTypeEnum type)
         {
+            switch (type)
+            {
+                case SGElementTypeEnum.elementPointSimpleType:
+                    return new SGPointSimpleElement();
+                case SGElementTypeEnum.elementImageType:
+                    return new SGImageElement();
+                case SGElementTypeEnum.elementPolyLineType:
+                    return new SGPolylineElement();
+                case SGElementTypeEnum.elementPolygonType:
+                    return new SGPolygonElement();
+                case SGElementTypeEnum.elementArcRectangleType:
+                    return new SGArcRectangleElement();
+                case SGElementTypeEnum.elementTextType:
+                    return new SGTextElement();
+                case SGElementTypeEnum.elementGroupType:
+                    return new SGGroupElement();
+                case SGElementTypeEnum.elementCircleType:
+                    return new SGCircleElement();
+                case SGElementTypeEnum.elementEllipseType:
+                    return new SGEllipseElement();
+            }
             throw new Exception("The method or operation is not implemented.");
         }
 
@@ -243,7 +264,7 @@ namespace SimpleGraphic.SGCore
             for (int i = 0; i < afterElements.Count; i++)
             {
                 int index = Elements.IndexOf(afterElements[i]);
-                if (index >= Elements.Count)
+                if (index < 0)
                 {
                     Elements.Add(-1, afterElements[i]);
                 }
@@ -354,7 +375,7 @@ namespace SimpleGraphic.SGCore
                 {
                     ISGSheet sheet = new SGSheet();
                     sheet.LoadSheetFromXmlNode(sheetNodes[sheetIndex]);
-                    _elements.Add(-1, sheet.Elements);
+                    Elements.Add(-1, sheet.Elements);
                     return true;
                 }
                 return false;
@@ -385,7 +406,7 @@ namespace SimpleGraphic.SGCore
                     sheet.LoadSheetFromXmlNode(sheetNodes[sheetIndex]);
                     if (sheet.Name == sheetName)
                     {
-                        _elements.Add(-1, sheet.Elements);
+                        Elements.Add(-1, sheet.Elements);
                         return true;
                     }
                 }
@@ -416,7 +437,7 @@ namespace SimpleGraphic.SGCore
         public void ModifyElement(ISGElement afterElement)
         {
             int index = Elements.IndexOf(afterElement);
-            if (index >= Elements.Count)
+            if (index < 0)
             {
                 Elements.Add(-1, afterElement);
             }
@@ -428,17 +449,17 @@ namespace SimpleGraphic.SGCore
 
         public void SelectAllElements()
         {
-            for (int i = 0; i < this._elements.Count; i++)
+            for (int i = 0; i < this.Elements.Count; i++)
             {
-                this._elements.Select(i, true);
+                this.Elements.Select(i, true);
             }
         }
 
         public void SelectConvertElements()
         {
-            for (int i = 0; i < this._elements.Count; i++)
+            for (int i = 0; i < this.Elements.Count; i++)
             {
-                this._elements[i].Selected = !this._elements[i].Selected;
+                this.Elements.Select(i, !this.Elements[i].Selected);
             }
         }
 
@@ -447,22 +468,22 @@ namespace SimpleGraphic.SGCore
 
         public void Redo()
         {
-            ((ISGOperator)this._elements).Redo();
+            ((ISGOperator)this.Elements).Redo();
         }
 
         public void Undo()
         {
-            ((ISGOperator)this._elements).Undo();
+            ((ISGOperator)this.Elements).Undo();
         }
 
         public bool CanRedo()
         {
-            return ((ISGOperator)this._elements).CanRedo();
+            return ((ISGOperator)this.Elements).CanRedo();
         }
 
         public bool CanUndo()
         {
-            return ((ISGOperator)this._elements).CanUndo();
+            return ((ISGOperator)this.Elements).CanUndo();
         }
 
         public bool ClearOperatorPool()
@@ -472,27 +493,27 @@ namespace SimpleGraphic.SGCore
 
         public void AddUndoRecord(ISGOperatorRecord record)
         {
-            ((ISGOperator)this._elements).AddUndoRecord(record);
+            ((ISGOperator)this.Elements).AddUndoRecord(record);
         }
 
         public ISGGroupElement SelectElementsToGroupElement()
         {
-            return ((ISGGroupOperator)this._elements).SelectElementsToGroupElement();
+            return ((ISGGroupOperator)this.Elements).SelectElementsToGroupElement();
         }
 
         public ISGGroupElement ElementsToGroupElement(ISGElementCollection elements)
         {
-            return ((ISGGroupOperator)this._elements).ElementsToGroupElement(elements);
+            return ((ISGGroupOperator)this.Elements).ElementsToGroupElement(elements);
         }
 
         public ISGElementCollection SelectGroupElementToElements()
         {
-            return ((ISGGroupOperator)this._elements).SelectGroupElementToElements();
+            return ((ISGGroupOperator)this.Elements).SelectGroupElementToElements();
         }
 
         public ISGElementCollection GroupElementToElements(ISGGroupElement groupElement)
         {
-            return ((ISGGroupOperator)this._elements).GroupElementToElements(groupElement);
+            return ((ISGGroupOperator)this.Elements).GroupElementToElements(groupElement);
         }
 
         public ISGElementCollection SelectContainer

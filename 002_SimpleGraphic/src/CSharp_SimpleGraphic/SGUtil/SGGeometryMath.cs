@@ -226,7 +226,7 @@ namespace SimpleGraphic.SGUtil
             else
             {
                 minPoint = null;
-                return Math.Sqrt(Math.Pow(dPoint1Distance, 2) - Math.Pow(x, 2));
+                return Math.Sqrt(Math.Max(0, Math.Pow(dPoint1Distance, 2) - Math.Pow(x, 2)));
             }
         }
 

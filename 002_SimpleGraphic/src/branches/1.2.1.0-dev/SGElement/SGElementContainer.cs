@@ -45,10 +45,10 @@ namespace SimpleGraphic.SGCore
             {
                 ISGOperatorRecord record = new SGOperatorRecord();
                 record.OperateType = SGOperationTypeEnum.deleteElement;
-                record.BeforeOperateElements.AddElement(elementList.IndexOf(element), element);
+                record.BeforeOperateElements.AddElement(IndexOf(element), element);
                 this.AddUndoRecord(record);
             }
-            elementList.Remove(this[element.ElementUID]);
+            elementList.Remove(elementList[element.ElementUID]);
             if (_sgEvent != null)
             {
                 _sgEvent.OnAfterDelete(null, args);
@@ -80,7 +80,7 @@ namespace SimpleGraphic.SGCore
                 for (int i = 0; i < elements.Count; i++)
                 {
                     ISGElement element = elements[i];
-                    record.BeforeOperateElements.AddElement(elementList.IndexOf(element), element);
+                    record.BeforeOperateElements.AddElement(IndexOf(element), element);
                 }
                 this.AddUndoRecord(record);
             }
@@ -355,15 +355,17 @@ namespace SimpleGraphic.SGCore
 
         public void Select(ISGElement element, bool selected)
         {
-            this[element.ElementUID].Selected = selected;
-            _sheet.SGControl.OnSelectChanged(null, new SGSelectChangedEventArgs(element.Selected, selected, element, _sheet));
+            bool before = elementList[element.ElementUID].Selected;
+            elementList[element.ElementUID].Selected = selected;
+            _sheet.SGControl.OnSelectChanged(null, new SGSelectChangedEventArgs(before, selected, element, _sheet));
         }
 
         public void Select(int index, bool selected)
         {
+            bool before = elementList[index].Selected;
             elementList[index].Selected = selected;
             ISGElement element = this[index];
-            _sheet.SGControl.OnSelectChanged(null, new SGSelectChangedEventArgs(element.Selected, selected, element, _sheet));
+            _sheet.SGControl.OnSelectChanged(null, new SGSelectChangedEventArgs(before, selected, element, _sheet));
         }
 
         public ISGGroupElement SelectElementsToGroupElement()
@@ -455,7 +457,7 @@ namespace SimpleGraphic.SGCore
             if (_sgEvent != null)
             {
                 args=new SGGroupElementOptEventArgs(groupElement, elements, _sheet);
-                _sgEvent.OnBeforeElementsToGroup(null, args);
+                _sgEvent.OnAfterElementsToGroup(null, args);
             }
             return groupElement;
         }
@@ -491,7 +493,7 @@ namespace SimpleGraphic.SGCore
             if (_sgEvent != null)
             {
                 SGGroupElementOptEventArgs args = new SGGroupElementOptEventArgs(groupElement, null, _sheet);
-                _sgEvent.OnBeforeElementsToGroup(null, args);
+                _sgEvent.OnBeforeGroupToElements(null, args);
                 if (args.CancelEdit)
                 {
                     return null;
@@ -527,7 +529,7 @@ namespace SimpleGraphic.SGCore
             if (_sgEvent != null)
             {
                 SGGroupElementOptEventArgs args = new SGGroupElementOptEventArgs(groupElement, groupElement.Elements, _sheet);
-                _sgEvent.OnBeforeElementsToGroup(null, args);
+                _sgEvent.OnAfterGroupToElements(null, args);
             }
             //返回子元素
             return groupElement.Elements;
