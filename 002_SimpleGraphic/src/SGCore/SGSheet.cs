@@ -549,7 +549,7 @@ namespace SimpleGraphic.SGCore
             sb.Append(@"<!DOCTYPE svg PUBLIC ""-//W3C//DTD SVG 1.0//EN""   ""http://www.w3.org/TR/2001/REC-SVG-20010904/DTD/svg10.dtd"">");
             object[] obj = new object[] { _onload,_onunload,_onabort,_onerror,_onresize,_onscroll,_onzoom };
             string atttibute = string.Format("onload=\"{0}\" onunload=\"{1}\" onabort=\"{2}\" onerror=\"{3}\" onresize=\"{4}\" onscroll=\"{5}\" onzoom=\"{6}\"",obj);
-            sb.AppendFormat("<svg width=\"{0}\" height=\"{1}\" {2} xmlns=\"http://www.w3.org/2000/svg\">", rect.Width, rect.Height,atttibute);//文档长宽
+            sb.AppendFormat("<svg width=\"{0}\" height=\"{1}\" {2} xmlns=\"http://www.w3.org/2000/svg\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">", rect.Width, rect.Height,atttibute);//文档长宽
             sb.Append(@"<desc>");
             sb.Append(Name);
             sb.Append(@"</desc>");

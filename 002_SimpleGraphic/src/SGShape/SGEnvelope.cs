@@ -239,28 +239,28 @@ namespace SimpleGraphic.SGShape
 				case  SGGeometryTypeEnum.geometryEnvelopeType :
 				{
 					ISGEnvelope env = (ISGEnvelope)geometry;
-					if(env.XMin < _xMin && _xMin < env.XMax)
+					if(env.XMin <= _xMin && _xMin <= env.XMax)
 					{
-						if(env.YMin <  _yMin && _yMin <env.YMax)
+						if(env.YMin <=  _yMin && _yMin <=env.YMax)
 							return true;
-						if(env.YMin < _yMax && _yMax < env.YMax)
+						if(env.YMin <= _yMax && _yMax <= env.YMax)
 							return true;
-						if(_yMin <env.YMin && env.YMin < _yMax)
+						if(_yMin <=env.YMin && env.YMin <= _yMax)
 							return true;
 						return false; //无交集
 					}
-					if(env.XMin < _xMax && _xMax <env.XMax)
+					if(env.XMin <= _xMax && _xMax <=env.XMax)
 					{
-						if(env.YMin <  _yMin && _yMin <env.YMax)
+						if(env.YMin <=  _yMin && _yMin <=env.YMax)
 							return true;
-						if(env.YMin < _yMax && _yMax < env.YMax)
+						if(env.YMin <= _yMax && _yMax <= env.YMax)
 							return true;
 					}
-					if(_xMin < env.XMin && env.XMin <_xMax)
+					if(_xMin <= env.XMin && env.XMin <=_xMax)
 					{
-						if(_yMin < env.YMin && env.YMin< _yMax)
+						if(_yMin <= env.YMin && env.YMin<= _yMax)
 							return true;
-						if(_yMin < env.YMax && env.YMax < _yMax)
+						if(_yMin <= env.YMax && env.YMax <= _yMax)
 							return true;
 					}
 			

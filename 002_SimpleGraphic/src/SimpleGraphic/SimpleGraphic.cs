@@ -381,8 +381,8 @@ namespace SimpleGraphic
 
 		public void SetScrollBarMaxValue()
 		{
-			this.m_sgControl.ActiveSheet.DataExtent.Union(this.m_sgControl.ActiveSheet.Extent);
 			ISGEnvelope dataExtent=this.m_sgControl.ActiveSheet.DataExtent;
+			dataExtent.Union(this.m_sgControl.ActiveSheet.Extent);
 			ISGEnvelope extent = this.m_sgControl.ActiveSheet.Extent;
 			int hMax=System.Convert.ToInt16((dataExtent.XMax-dataExtent.XMin)/(extent.XMax-extent.XMin));
 			int vMax=System.Convert.ToInt16((dataExtent.YMax-dataExtent.YMin)/(extent.YMax-extent.YMin));

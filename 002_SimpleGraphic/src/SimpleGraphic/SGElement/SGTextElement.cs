@@ -10,7 +10,7 @@ using SimpleGraphic.SGSVGSurport;
 
 namespace SimpleGraphic.SGElement
 {
-    public class SGTextElement : ISGTextElement
+    public class SGTextElement : ISGTextElement, ISGSVGElementSurport
     {
         public ISGFont Font
         {

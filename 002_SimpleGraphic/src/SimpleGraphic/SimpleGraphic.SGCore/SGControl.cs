@@ -114,6 +114,7 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
             catch (Exception e)
             {
                 System.Diagnostics.Trace.WriteLine(e.Message);
+                return false;
             }
             return true;
         }
@@ -415,7 +416,7 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
         private ISGRGBColor _defaultFillColor = new SGRGBColor(Color.Black);
         private float _defaultLineWidth = SGConstData.DEFAULT_LINE_WIDTH;
         private ISGFont _defaultFont = new SGFont();
-        private ISGRGBColor _defaultFontColor = new SGRGBColor(255,255,255);
+        private ISGRGBColor _defaultFontColor = new SGRGBColor(Color.Black);
         public ISGRGBColor DefaultColor
         {
             get 
@@ -462,14 +463,14 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
         public void Redo()
         {
             _activeSheet.Redo();
-            _feedBackElements.Clear();
+            FeedBackElements.Clear();
             _control.Refresh();
         }
 
         public void Undo()
         {
             _activeSheet.Undo();
-            _feedBackElements.Clear();
+            FeedBackElements.Clear();
             _control.Refresh();
         }
         public bool CanRedo()
@@ -603,7 +604,7 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
             ISGElementCollection elements = ActiveSheet.SelectContainer;
             for (int i = 0; i < elements.Count; i++)
             {
-                elements[i].Selected = false;
+                ActiveSheet.Elements.Select(elements[i], false);
             }
             ISGPoint pcenter=ActiveSheet.Extent.CenterAt();
             for (int i = 0; i < _clipElements.Count; i++)
@@ -647,6 +648,19 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
             for (int i = 1; i < elements.Count; i++)
             {
                 env.Union(elements[i].Envelope);
+            }
+            //按控件的长宽比放大较窄的一边
+            double ratio = (double)_control.Height / _control.Width;
+            double grow = (env.YMax - env.YMin) / ratio - (env.XMax - env.XMin);
+            if (grow > 0)
+            {
+                env.XMin -= grow / 2;
+                env.XMax += grow / 2;
+            }
+            else
+            {
+                env.YMin += grow * ratio / 2;
+                env.YMax -= grow * ratio / 2;
             }
             this._activeSheet.Extent = env;
             _control.Refresh();
@@ -748,6 +762,10 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
         public Image Export(int width,int height)
         {
             Image img = new Bitmap(width, height);
+            using (Graphics graphics = Graphics.FromImage(img))
+            {
+                ActiveSheet.Refresh(new SGClientDisplay(this, new Rectangle(0, 0, width, height), graphics));
+            }
             return img;
         }
         #endregion
@@ -836,7 +854,7 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
 
         public void DrawTextHot(string text,string uid, bool isShow)
         {
-            _display.DrawTextHot(text, uid,isShow);
+            Display.DrawTextHot(text, uid,isShow);
             Refresh();
         }
 
@@ -850,7 +868,7 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
             get
             {
                 ISGEnvelope env=_activeSheet.DataExtent;
-                env.YMin = env.YMax + (env.XMin - env.XMax) * _display.ClientRect.Height / _display.ClientRect.Width;
+                env.YMin = env.YMax + (env.XMin - env.XMax) * Display.ClientRect.Height / Display.ClientRect.Width;
                 return env;
             }
         }

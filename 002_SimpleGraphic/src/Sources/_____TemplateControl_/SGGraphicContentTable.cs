@@ -51,7 +51,7 @@ namespace SimpleGraphic
         /// </summary>
         private void OnControlPaint(object sender, PaintEventArgs e) 
         {
-            if (m_sgControl == null || m_sgControl.ActiveSheet == null || m_sgControl.ActiveSheet.Elements.Count == 0)
+            if (m_sgControl == null || m_sgControl.SheetList.Count == 0)
                 return;
 
 

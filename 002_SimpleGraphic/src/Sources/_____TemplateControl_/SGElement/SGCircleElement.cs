@@ -16,7 +16,7 @@ namespace SimpleGraphic.SGElement
     /// <summary>
     /// 圆元素
     /// </summary>
-    public class SGCircleElement: ISGCircleElement
+    public class SGCircleElement: ISGCircleElement, ISGSVGElementSurport
 	{
 
         #region Fields

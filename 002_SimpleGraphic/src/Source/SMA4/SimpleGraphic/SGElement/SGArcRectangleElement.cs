@@ -18,7 +18,7 @@ namespace SimpleGraphic.SGElement
     /// <summary>
     /// 实现圆角矩形绘图元素类
     /// </summary>
-    public class SGArcRectangleElement:ISGArcRectangleElement
+    public class SGArcRectangleElement:ISGArcRectangleElement, ISGSVGElementSurport
     {
         #region 成员变量
         private float _boundWidth = SGConstData.DEFAULT_LINE_WIDTH;
@@ -433,7 +433,7 @@ namespace SimpleGraphic.SGElement
         {
             get
             {
-                return SGElementTypeEnum.elementPolygonType;
+                return SGElementTypeEnum.elementArcRectangleType;
             }
         }
 

@@ -1,0 +1,116 @@
+using System.Drawing;
+using System.IO;
+using System.Xml;
+using SimpleGraphic.SGCore;
+using SimpleGraphic.SGElement;
+using SimpleGraphic.SGShape;
+using Xunit;
+using static GraphicSample.Tests.SimpleGraphicTests;
+
+namespace GraphicSample.Tests
+{
+    public class ControlTests
+    {
+        static bool DarkAt(Bitmap image, int x, int y)
+        {
+            for (int dx = -2; dx <= 2; dx++)
+                for (int dy = -2; dy <= 2; dy++)
+                {
+                    Color c = image.GetPixel(x + dx, y + dy);
+                    if (c.A > 128 && c.R < 100 && c.G < 100 && c.B < 100) return true;
+                }
+            return false;
+        }
+
+        static Bitmap Paint(SimpleGraphic.SimpleGraphic control)
+        {
+            var bitmap = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            return bitmap;
+        }
+
+        [Fact]
+        public void UndoPasteAndLoadOnAnUnpaintedControl()
+        {
+            ISGControl sg = NewControl().SimpleGraphicControl;
+            sg.ActiveSheet.InsertElement(Line(0, 0, 10, 10));
+            sg.Undo();
+            Assert.Equal(0, sg.ActiveSheet.Elements.Count);
+
+            sg.ActiveSheet.InsertElement(Line(0, 0, 10, 10));
+            sg.ActiveSheet.Elements.Select(0, true);
+            sg.Copy();
+            sg.Paste();
+            Assert.Equal(2, sg.ActiveSheet.Elements.Count);
+            Assert.False(sg.ActiveSheet.Elements[0].Selected);
+            Assert.True(sg.ActiveSheet.Elements[1].Selected);
+
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "not xml");
+            Assert.False(sg.LoadGraphic(file));
+        }
+
+        [Fact]
+        public void ExportDrawsTheActiveSheet()
+        {
+            ISGControl sg = NewControl().SimpleGraphicControl;
+            sg.ActiveSheet.InsertElement(Line(0, 50, 100, 50));
+            var image = (Bitmap)sg.Export(100, 100);
+            Assert.True(DarkAt(image, 50, 50));
+            Assert.False(DarkAt(image, 50, 20));
+        }
+
+        [Fact]
+        public void ZoomFullMapShowsWholeDrawing()
+        {
+            var control = NewControl();
+            ISGControl sg = control.SimpleGraphicControl;
+            sg.ActiveSheet.InsertElement(Line(50, 0, 50, 100));
+            Assert.True(DarkAt(Paint(control), 200, 200));
+
+            sg.ZoomFullMap();
+            Paint(control);
+            Assert.True(sg.Extent.XMin <= 50 && sg.Extent.XMax >= 50 && sg.Extent.YMin <= 0 && sg.Extent.YMax >= 100);
+            Assert.True(DarkAt(Paint(control), 200, 200));
+
+            sg.ActiveSheet.InsertElement(Line(0, 0, 10, 0));
+            sg.ActiveSheet.InsertElement(Line(0, -400, 0, 400));
+            sg.ZoomFullMap();
+            Bitmap drawn = Paint(control);
+            Assert.True(sg.Extent.YMin <= -400 && sg.Extent.YMax >= 400 && sg.Extent.XMin <= 0 && sg.Extent.XMax >= 50);
+            Assert.True(DarkAt(drawn, 187, 10) && DarkAt(drawn, 187, 390));
+        }
+
+        [Fact]
+        public void ExportSvgHoldsEveryKindOfElement()
+        {
+            ISGSheet sheet = NewControl().SimpleGraphicControl.ActiveSheet;
+            sheet.InsertElement(Line(0, 0, 10, 10));
+            sheet.InsertElement(new SGTextElement { Geometry = new SGPoint(20, 20), Text = "Hello" });
+            sheet.InsertElement(new SGCircleElement { FillColor = new SGRGBColor(Color.White), Geometry = new SGCircle { Center = new SGPoint(50, 50), Radius = 5 } });
+            sheet.InsertElement(new SGArcRectangleElement { FillColor = new SGRGBColor(Color.White), Geometry = new SGEnvelope { XMin = 60, YMin = 60, XMax = 80, YMax = 70 }.ToPolygon() });
+            var image = new SGImageElement { Geometry = new SGPoint(30, 70), Data = new Bitmap(8, 8), ShowSupperLink = true, SupperLink = "http://localhost/" };
+            image.ResetSize();
+            sheet.InsertElement(image);
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("n") + ".svg");
+
+            sheet.SGControl.ExportSVG(file, new Rectangle(0, 0, 400, 400), sheet.Extent);
+            var doc = new XmlDocument { XmlResolver = null };
+            doc.Load(file);
+            foreach (string tag in new[] { "polyline", "text", "circle", "rect", "image" })
+                Assert.Equal(1, doc.GetElementsByTagName(tag).Count);
+        }
+
+        [Fact]
+        public void ArcRectangleSurvivesSaveAndLoad()
+        {
+            ISGControl sg = NewControl().SimpleGraphicControl;
+            sg.ActiveSheet.InsertElement(new SGArcRectangleElement { FillColor = new SGRGBColor(Color.White), Geometry = new SGEnvelope { XMin = 1, YMin = 1, XMax = 9, YMax = 5 }.ToPolygon() });
+            string file = Path.GetTempFileName();
+            sg.SaveGraphic(file);
+            var loaded = NewControl();
+            loaded.Load(file);
+            Assert.IsType<SGArcRectangleElement>(loaded.SimpleGraphicControl.ActiveSheet.Elements[0]);
+        }
+    }
+}
