@@ -258,12 +258,13 @@ namespace SimpleGraphic.SGOperate
                     _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
                     _showhot = true;
                     break;
-                case 127: //向右删除
+                case 46: //向右删除
                     if (m_EditString == _textElement.Text)
                     {
                         return;
                     }
                     _textElement.Text = _textElement.Text.Substring(0, m_EditString.Length) + _textElement.Text.Substring(m_EditString.Length + 1);
+                    _sgControl.ActiveSheet.ModifyElement(_textElement);
                     _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
                     _showhot = true;
                     break;
@@ -287,6 +288,7 @@ namespace SimpleGraphic.SGOperate
                 {
                     _textElement.Text = _textElement.Text.Substring(0, m_EditString.Length - 1) + _textElement.Text.Substring(m_EditString.Length);
                     this.m_EditString = this.m_EditString.Substring(0, m_EditString.Length - 1);
+                    _sgControl.ActiveSheet.ModifyElement(_textElement);
                 }
             }
             _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
@@ -305,6 +307,7 @@ namespace SimpleGraphic.SGOperate
                 return;
             _textElement.Text = this.m_EditString + e.Char + _textElement.Text.Substring(m_EditString.Length);
             this.m_EditString = this.m_EditString + e.Char;
+            _sgControl.ActiveSheet.ModifyElement(_textElement);
             _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
             _showhot = true;
         }

@@ -61,8 +61,7 @@ namespace  SimpleGraphic.SGOperate
 		#region Event Functions
 		public void OnMouseDown(object sender, MouseEventArgs e, ISGPoint snapPoint)
 		{
-            if (m_tempElements == null)
-                m_tempElements = _sgControl.ActiveSheet.SelectContainer;
+            m_tempElements = _sgControl.ActiveSheet.SelectContainer;
 
             for (int i = 0; i < m_tempElements.Count; i++)
             {
