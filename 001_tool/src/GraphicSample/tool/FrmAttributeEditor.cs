@@ -127,7 +127,7 @@ namespace GraphicSample.tool
                     //增加内部属性
                     switch (selementType)
                     {
-                        case SGElementTypeEnum.Icon:
+                        case SGElementTypeEnum.elementPointSimpleType:
                             {
                                 innertype = typeof(ISGPointSimpleElement);
                                 PropertyInfo[] iconprops = innertype.GetProperties();
@@ -139,7 +139,7 @@ namespace GraphicSample.tool
                                 }
                             }
                             break;
-                        case SGElementTypeEnum.Image:
+                        case SGElementTypeEnum.elementImageType:
                             innertype = typeof(ISGImageElement);
                             {
                                 PropertyInfo[] imgprops = innertype.GetProperties();
@@ -153,7 +153,7 @@ namespace GraphicSample.tool
                             }
                             break;
 
-                        case SGElementTypeEnum.Polyline:
+                        case SGElementTypeEnum.elementPolyLineType:
                             {
                                 innertype = typeof(ISGPolylineElement);
                                 PropertyInfo[] polyprops = innertype.GetProperties();
@@ -166,7 +166,7 @@ namespace GraphicSample.tool
                                 }
                             }
                             break;
-                        case SGElementTypeEnum.Polygon:
+                        case SGElementTypeEnum.elementPolygonType:
                             {
                                 innertype = typeof(ISGPolygonElement);
                                 PropertyInfo[] polyprops = innertype.GetProperties();
@@ -179,7 +179,7 @@ namespace GraphicSample.tool
                             }
                             break;
 
-                        case SGElementTypeEnum.ArcRect:
+                        case SGElementTypeEnum.elementArcRectangleType:
                             {
                                 innertype = typeof(ISGArcRectangleElement);
                                 PropertyInfo[] arcprops = innertype.GetProperties();
@@ -191,7 +191,7 @@ namespace GraphicSample.tool
                                 }
                             }
                             break;
-                        case SGElementTypeEnum.Text:
+                        case SGElementTypeEnum.elementTextType:
                             {
                                 innertype = typeof(ISGTextElement);
                                 PropertyInfo[] textprops = innertype.GetProperties();
@@ -203,7 +203,7 @@ namespace GraphicSample.tool
                                 }
                             }
                             break;
-                        case SGElementTypeEnum.Group:
+                        case SGElementTypeEnum.elementGroupType:
                             {
                                 innertype = typeof(ISGGroupElement);
                                 PropertyInfo[] gprops = innertype.GetProperties();
@@ -215,11 +215,7 @@ namespace GraphicSample.tool
                                 }
                             }
                             break;
-                        case SGElementTypeEnum.Line:
-                            break;
-                        case SGElementTypeEnum.Point:
-                            break;
-                        case SGElementTypeEnum.Circle:
+                        case SGElementTypeEnum.elementCircleType:
                             {
                                 innertype = typeof(ISGCircleElement);
                                 PropertyInfo[] gprops = innertype.GetProperties();
@@ -231,7 +227,7 @@ namespace GraphicSample.tool
                                 }
                             }
                             break;
-                        case SGElementTypeEnum.Ellipse:
+                        case SGElementTypeEnum.elementEllipseType:
                             {
                                 innertype = typeof(ISGEllipseElement);
                                 PropertyInfo[] gprops = innertype.GetProperties();

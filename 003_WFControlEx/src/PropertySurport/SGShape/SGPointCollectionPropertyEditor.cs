@@ -64,7 +64,7 @@ namespace WFControlEx.PropertySurport.SGShape
         private void form_FormClosed(object sender, FormClosedEventArgs e)
         {
             CollectionForm collectionForm = sender as CollectionForm;
-            if (collectionForm.DialogResult == DialogResult.OK)
+            if (collectionForm.DialogResult != DialogResult.Cancel)
             {
                 SimpleGraphic.SGShape.ISGPointCollection points = (ISGPointCollection)(_editValue.Element.Geometry);
                 if (_editValue.Count < 2)

@@ -77,7 +77,7 @@ namespace WFControlEx.PropertySurport.SGElement
         }
 
         [Category("椭圆")]
-        [DisplayName("椭圆")]
+        [DisplayName("形状")]
         public SGEllipsePropertySurport Geometry
         {
             get

@@ -57,7 +57,7 @@ namespace WFControlEx.PropertySurport.Util
         private void form_FormClosed(object sender, FormClosedEventArgs e)
         {
             CollectionForm collectionForm = sender as CollectionForm;
-            if (collectionForm.DialogResult == DialogResult.OK)
+            if (collectionForm.DialogResult != DialogResult.Cancel)
             {
                 SGAttributeCollectionPropertySurport pSurports = _editValue;
                 SimpleGraphic.SGUtil.ISGAttributeCollection attributes = pSurports.Element.Attributes;
