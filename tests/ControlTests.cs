@@ -82,6 +82,16 @@ namespace GraphicSample.Tests
         }
 
         [Fact]
+        public void LineCrossingTheWholeZoomedViewIsDrawn()
+        {
+            var control = NewControl();
+            ISGControl sg = control.SimpleGraphicControl;
+            sg.ActiveSheet.InsertElement(Line(-100, 50, 200, 50));
+            sg.ActiveSheet.Extent.PutCoords(60, 60, 40, 40);
+            Assert.True(DarkAt(Paint(control), 200, 200));
+        }
+
+        [Fact]
         public void ExportSvgHoldsEveryKindOfElement()
         {
             ISGSheet sheet = NewControl().SimpleGraphicControl.ActiveSheet;

@@ -262,6 +262,8 @@ namespace SimpleGraphic.SGShape
 							return true;
 						if(_yMin <= env.YMax && env.YMax <= _yMax)
 							return true;
+						if(env.YMin <= _yMin && _yMin <= env.YMax)
+							return true;
 					}
 			
 					return false; //无交集
