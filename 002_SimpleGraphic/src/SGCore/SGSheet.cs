@@ -9,6 +9,7 @@ using System.IO;
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGElement;
 using SimpleGraphic.SGSVGSurport;
+using SimpleGraphic.SGUtil;
 
 namespace SimpleGraphic.SGCore
 {
@@ -150,26 +151,10 @@ namespace SimpleGraphic.SGCore
 
         public ISGElement CreateElement(SGElementTypeEnum type)
         {
-            switch (type)
+            ISGElement element = SGElementUtil.CreateElement(type);
+            if (element != null)
             {
-                case SGElementTypeEnum.elementPointSimpleType:
-                    return new SGPointSimpleElement();
-                case SGElementTypeEnum.elementImageType:
-                    return new SGImageElement();
-                case SGElementTypeEnum.elementPolyLineType:
-                    return new SGPolylineElement();
-                case SGElementTypeEnum.elementPolygonType:
-                    return new SGPolygonElement();
-                case SGElementTypeEnum.elementArcRectangleType:
-                    return new SGArcRectangleElement();
-                case SGElementTypeEnum.elementTextType:
-                    return new SGTextElement();
-                case SGElementTypeEnum.elementGroupType:
-                    return new SGGroupElement();
-                case SGElementTypeEnum.elementCircleType:
-                    return new SGCircleElement();
-                case SGElementTypeEnum.elementEllipseType:
-                    return new SGEllipseElement();
+                return element;
             }
             throw new Exception("The method or operation is not implemented.");
         }

@@ -23,68 +23,42 @@ namespace SimpleGraphic.SGUtil
 
 		public static ISGElement LoadFromXml(XmlNode node)
 		{
-			ISGElement sgElement=null;
-			
 			string typeStr = node.Attributes.GetNamedItem("TYPE").Value;
 			SGElementTypeEnum elementType = (SGElementTypeEnum)Enum.Parse(typeof(SGElementTypeEnum),typeStr);
+			ISGElement sgElement = CreateElement(elementType);
+			if (sgElement != null)
+			{
+				sgElement.LoadFromXml(node);
+			}
+			return sgElement;		
+		}
+		/// <summary>
+		/// 按图元类型创建图元，没有实现类的类型返回null
+		/// </summary>
+		public static ISGElement CreateElement(SGElementTypeEnum elementType)
+		{
 			switch(elementType)
 			{
 				case SGElementTypeEnum.elementPointSimpleType:
-				{
-					sgElement = new SGPointSimpleElement();
-					sgElement.LoadFromXml(node);
-					break;
-				}
+					return new SGPointSimpleElement();
 				case SGElementTypeEnum.elementImageType:
-				{
-					sgElement = new SGImageElement();
-					sgElement.LoadFromXml(node);
-					break;
-				}
+					return new SGImageElement();
 				case SGElementTypeEnum.elementPolyLineType:
-				{
-					sgElement = new SGPolylineElement();
-					sgElement.LoadFromXml(node);
-					break;
-				}
+					return new SGPolylineElement();
 				case SGElementTypeEnum.elementPolygonType:
-				{
-					sgElement = new SGPolygonElement();
-					sgElement.LoadFromXml(node);
-					break;
-				}
+					return new SGPolygonElement();
 				case SGElementTypeEnum.elementArcRectangleType:
-				{
-					sgElement = new SGArcRectangleElement();
-					sgElement.LoadFromXml(node);
-					break;
-				}
+					return new SGArcRectangleElement();
 				case SGElementTypeEnum.elementTextType:
-				{
-					sgElement = new SGTextElement();
-					sgElement.LoadFromXml(node);
-					break;
-				}
+					return new SGTextElement();
 				case SGElementTypeEnum.elementGroupType:
-				{
-					sgElement = new SGGroupElement();
-					sgElement.LoadFromXml(node);
-					break;
-				}
-                case SGElementTypeEnum.elementCircleType:
-                {
-                    sgElement = new SGCircleElement();
-                    sgElement.LoadFromXml(node);
-                    break;
-                }
-                case SGElementTypeEnum.elementEllipseType:
-                { 
-                    sgElement = new SGEllipseElement();
-                    sgElement.LoadFromXml(node);
-                    break;
-                }
+					return new SGGroupElement();
+				case SGElementTypeEnum.elementCircleType:
+					return new SGCircleElement();
+				case SGElementTypeEnum.elementEllipseType:
+					return new SGEllipseElement();
 			}
-			return sgElement;		
+			return null;
 		}
 		/// <summary>
 		/// 根据参考图元获取图元几何图形最大变化图元
