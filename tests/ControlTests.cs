@@ -112,6 +112,30 @@ namespace GraphicSample.Tests
         }
 
         [Fact]
+        public void AlignLayerMoveAndRotateChangeTheSheet()
+        {
+            ISGControl sg = NewControl().SimpleGraphicControl;
+            ISGElementCollection elements = sg.ActiveSheet.Elements;
+            sg.ActiveSheet.InsertElement(Line(0, 0, 10, 0));
+            sg.ActiveSheet.InsertElement(Line(20, 5, 30, 5));
+            string first = elements[0].ElementUID;
+            sg.ActiveSheet.SelectAllElements();
+            sg.AlignXLeft(sg.ActiveSheet.SelectContainer);
+            sg.AlignYTop(sg.ActiveSheet.SelectContainer);
+            Assert.Equal(new[] { 0.0, 5 }, new[] { elements[1].Envelope.XMin, elements[0].Envelope.YMax });
+
+            elements.Select(1, false);
+            sg.MoveUp();
+            Assert.Equal(first, elements[1].ElementUID);
+            sg.MoveBottom();
+            Assert.Equal(first, elements[0].ElementUID);
+
+            sg.RotateLeft(System.Math.PI / 2);
+            var points = (ISGPointCollection)elements[0].Geometry;
+            Assert.Equal(new[] { 5.0, 5, 10 }, new[] { System.Math.Round(points[0].X, 6), System.Math.Round(points[1].X, 6), System.Math.Round(points[0].Y + points[1].Y, 6) });
+        }
+
+        [Fact]
         public void ArcRectangleSurvivesSaveAndLoad()
         {
             ISGControl sg = NewControl().SimpleGraphicControl;

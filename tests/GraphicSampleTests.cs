@@ -46,6 +46,9 @@ namespace GraphicSample.Tests
                 Assert.IsType(expected[i].adapter, grid.SelectedObject);
                 sg.ActiveSheet.Elements.Select(i, false);
             }
+            sg.ActiveSheet.Elements.Select(0, true);
+            sg.ActiveSheet.DeleteElement(sg.ActiveSheet.SelectContainer);
+            Assert.Null(grid.SelectedObject);
             sg.ActiveSheet.SelectAllElements();
             Assert.Null(grid.SelectedObject);
         }

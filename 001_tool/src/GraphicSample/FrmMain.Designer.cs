@@ -377,6 +377,8 @@ namespace GraphicSample
             this.simpleGraphic.TabIndex = 1;
             this.simpleGraphic.SelectChange += new SimpleGraphic.SimpleGraphic.SelectChangeHandler(this.simpleGraphic_SelectChange);
             this.simpleGraphic.AfterUpdate += new SimpleGraphic.SimpleGraphic.EditElementHandler(this.simpleGraphic_AfterUpdate);
+            this.simpleGraphic.AfterInsert += new SimpleGraphic.SimpleGraphic.EditElementHandler(this.simpleGraphic_AfterUpdate);
+            this.simpleGraphic.AfterDelete += new SimpleGraphic.SimpleGraphic.EditElementHandler(this.simpleGraphic_AfterUpdate);
             // 
             // propertyGrid
             // 

@@ -49,8 +49,8 @@ namespace GraphicSample
         }
 
         /// <summary>
-        /// 图元修改后重新取得选中的图元，属性表和属性编辑窗口不再持有修改前的图元
-        /// （撤消、删除、成组等不引发选中集改变的编辑之后也要重新取得）
+        /// 图元修改、插入、删除后重新取得选中的图元，属性表和属性编辑窗口不再持有修改前或已删除的图元
+        /// （撤消、成组等不引发这些事件的编辑之后也要重新取得）
         /// </summary>
         private void simpleGraphic_AfterUpdate(object sender, SGElementEditEventArgs e)
         {
@@ -192,20 +192,17 @@ namespace GraphicSample
         private void menuCut_Click(object sender, EventArgs e)
         {
             this.SGControl.Cut();
-            this.RefreshSelection();
         }
 
         private void menuPaste_Click(object sender, EventArgs e)
         {
             this.SGControl.Paste();
-            this.RefreshSelection();
         }
 
         private void menuDelete_Click(object sender, EventArgs e)
         {
             this.SGControl.ActiveSheet.DeleteElement(this.SGControl.ActiveSheet.SelectContainer);
             this.simpleGraphic.Refresh();
-            this.RefreshSelection();
         }
 
         private void menuSelectAll_Click(object sender, EventArgs e)
