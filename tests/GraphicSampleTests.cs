@@ -54,6 +54,19 @@ namespace GraphicSample.Tests
         }
 
         [Fact]
+        public void ArrowKeyInTheMainWindowStaysWithTheDrawing()
+        {
+            var form = new FrmMain();
+            form.Show();
+            var control = Find<SimpleGraphic.SimpleGraphic>(form, "simpleGraphic");
+            control.Focus();
+            Message keyDown = Message.Create(control.Handle, 0x100, (IntPtr)Keys.Left, IntPtr.Zero);
+            Assert.False(control.PreProcessMessage(ref keyDown));
+            Assert.True(control.Focused);
+            form.Close();
+        }
+
+        [Fact]
         public void TextAttributeEditorStoresRenamedAttributeAndRefusesEmptyName()
         {
             ISGControl sg = NewControl().SimpleGraphicControl;

@@ -34,6 +34,14 @@ namespace SimpleGraphic.Base
             base.WndProc(ref m);
         }
 
+        /// <summary>
+        /// 方向键交给控件（编辑文本时移动光标），不移动焦点
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return keyData == Keys.Left || keyData == Keys.Up || keyData == Keys.Right || keyData == Keys.Down || base.IsInputKey(keyData);
+        }
+
         private void SimpleGraphicBase_MouseDown(object sender, MouseEventArgs e)
         {
             this.Focus();
