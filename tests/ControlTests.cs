@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGElement;
+using SimpleGraphic.SGOperate;
 using SimpleGraphic.SGShape;
 using Xunit;
 using static GraphicSample.Tests.SimpleGraphicTests;
@@ -133,6 +134,64 @@ namespace GraphicSample.Tests
             sg.RotateLeft(System.Math.PI / 2);
             var points = (ISGPointCollection)elements[0].Geometry;
             Assert.Equal(new[] { 5.0, 5, 10 }, new[] { System.Math.Round(points[0].X, 6), System.Math.Round(points[1].X, 6), System.Math.Round(points[0].Y + points[1].Y, 6) });
+        }
+
+        [Fact]
+        public void RotatedEllipseImageAndTextAreDrawnAndPickedOnTheirTurnedOutline()
+        {
+            var control = NewControl();
+            ISGControl sg = control.SimpleGraphicControl;
+            sg.ActiveSheet.InsertElement(new SGEllipseElement { FillColor = new SGRGBColor(Color.Black), Geometry = new SGEllipse { Center = new SGPoint(50, 50), XRadius = 40, YRadius = 5 } });
+            sg.ActiveSheet.Elements.Select(0, true);
+            sg.RotateLeft(System.Math.PI / 4);
+            Bitmap drawn = Paint(control);
+            Assert.True(DarkAt(drawn, 271, 129) && !DarkAt(drawn, 271, 271));
+
+            sg.ActiveSheet.DeleteElement(sg.ActiveSheet.SelectContainer);
+            var black = new Bitmap(8, 8);
+            using (Graphics g = Graphics.FromImage(black)) g.Clear(Color.Black);
+            sg.ActiveSheet.InsertElement(new SGImageElement { Geometry = new SGPoint(50, 50), Data = black, Width = 40, Height = 4 });
+            sg.ActiveSheet.Elements.Select(0, true);
+            sg.RotateLeft(System.Math.PI / 4);
+            drawn = Paint(control);
+            Assert.True(DarkAt(drawn, 248, 152) && !DarkAt(drawn, 248, 248));
+
+            sg.ActiveSheet.DeleteElement(sg.ActiveSheet.SelectContainer);
+            sg.ActiveSheet.InsertElement(new SGTextElement { Geometry = new SGPoint(50, 50), Text = "t", Width = 40, Height = 4 });
+            sg.ActiveSheet.Elements.Select(0, true);
+            sg.RotateLeft(System.Math.PI / 4);
+            sg.ActiveSheet.Elements.Select(0, false);
+            ISGOperate pick = SGOperatorFactory.NewInstance(SGOperation.PickElements, sg);
+            pick.OnMouseDown(control, null, new SGPoint(62, 62));
+            pick.OnMouseUp(control, null, new SGPoint(62, 62));
+            Assert.True(sg.ActiveSheet.Elements[0].Selected);
+        }
+
+        [Fact]
+        public void PointsAndAxesBeyondTheSixteenBitRangeAreDrawnAndExported()
+        {
+            var control = NewControl();
+            ISGControl sg = control.SimpleGraphicControl;
+            sg.ActiveSheet.InsertElement(Line(0, 50, 100000, 50));
+            Assert.True(DarkAt(Paint(control), 200, 200));
+            Assert.True(DarkAt((Bitmap)sg.Export(100, 100), 50, 50));
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("n") + ".svg");
+            sg.ExportSVG(file, new Rectangle(0, 0, 400, 400), sg.Extent);
+            Assert.Contains("400000,200", File.ReadAllText(file));
+
+            sg.ShowAxes = true;
+            sg.ActiveSheet.Extent.PutCoords(10, -32000, -10, -32800);
+            Paint(control);
+        }
+
+        [Fact]
+        public void SymbolTableGrowsToShowItsLastRow()
+        {
+            var table = new SimpleGraphic.SGGraphicContentTable { AutoSizeControl = true, Size = new Size(130, 50) };
+            while (table.SGControl.SheetList.Count < 3)
+                table.SGControl.SheetList.Add(new SGSheet(table.SGControl));
+            table.DrawToBitmap(new Bitmap(130, 300), new Rectangle(0, 0, 130, 300));
+            Assert.True(table.Height >= 2 * (50 + 5 + 20) + 5);
         }
 
         [Fact]

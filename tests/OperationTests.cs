@@ -52,6 +52,28 @@ namespace GraphicSample.Tests
             Drag(5, 0, 5, 20);
             var points = (ISGPointCollection)sg.ActiveSheet.Elements[0].Geometry;
             Assert.Equal(new[] { 0.0, 20, 10, 20 }, new[] { points[0].X, points[0].Y, points[1].X, points[1].Y });
+
+            var locked = new SGPointSimpleElement { Geometry = new SGPoint(50, 50), Locked = true };
+            sg.ActiveSheet.InsertElement(locked);
+            sg.ActiveSheet.Elements.Select(0, false);
+            sg.ActiveSheet.Elements.Select(1, true);
+            Drag(50, 50, 60, 60);
+            Assert.Equal(50, ((ISGPoint)sg.ActiveSheet.Elements[1].Geometry).X);
+        }
+
+        [Fact]
+        public void EditNodesWithoutASelectionAndZoomInWithoutADragKeepTheView()
+        {
+            var control = NewControl();
+            ISGControl sg = control.SimpleGraphicControl;
+            ISGOperate edit = SGOperatorFactory.NewInstance(SGOperation.EditSelectElement, sg);
+            edit.OnMouseMove(control, null, new SGPoint(5, 5));
+
+            double width = sg.Extent.Width;
+            ISGOperate zoom = SGOperatorFactory.NewInstance(SGOperation.ZoomIn, sg);
+            zoom.OnMouseDown(control, null, new SGPoint(30, 30));
+            zoom.OnMouseUp(control, null, new SGPoint(30, 30));
+            Assert.Equal(width, sg.Extent.Width);
         }
     }
 }

@@ -107,6 +107,32 @@ namespace GraphicSample.Tests
             found = sheet.SearchElement(false, new SGPoint(3, 3), null, null);
             Assert.Equal(1, found.Count);
             Assert.Equal(plain.ElementUID, found[0].ElementUID);
+            Assert.Equal(0, sheet.SearchElement(false, new SGPoint(30, 30), null, null).Count);
+        }
+
+        static ISGPointCollection Points(ISGPointCollection points, params double[] xy)
+        {
+            for (int i = 0; i < xy.Length; i += 2)
+                points.AddPoint(-1, new SGPoint(xy[i], xy[i + 1]));
+            return points;
+        }
+
+        [Fact]
+        public void SearchFindsShapesInsidePolygonsAndAcrossTheirClosingEdge()
+        {
+            ISGSheet sheet = NewControl().SimpleGraphicControl.ActiveSheet;
+            var triangle = new SGPolygonElement { Geometry = (ISGGeometry)Points(new SGPolygon(), 20, 0, 30, 0, 20, 10) };
+            var circle = new SGCircleElement { Geometry = new SGCircle { Center = new SGPoint(52, 2), Radius = 0.5 } };
+            sheet.InsertElement(triangle);
+            sheet.InsertElement(circle);
+
+            Assert.Equal(triangle.ElementUID, sheet.SearchElement(false, new SGPoint(22, 2), null, null)[0].ElementUID);
+            ISGElementCollection found = sheet.SearchElement(false, (ISGGeometry)Points(new SGPolyline(), 15, 5, 21, 1), null, null);
+            Assert.Equal(1, found.Count);
+            Assert.Equal(triangle.ElementUID, found[0].ElementUID);
+            found = sheet.SearchElement(false, (ISGGeometry)Points(new SGPolygon(), 50, 0, 60, 0, 50, 10), null, null);
+            Assert.Equal(1, found.Count);
+            Assert.Equal(circle.ElementUID, found[0].ElementUID);
         }
 
         [Fact]

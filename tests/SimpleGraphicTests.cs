@@ -3,6 +3,8 @@ using SimpleGraphic.SGCore;
 using SimpleGraphic.SGElement;
 using SimpleGraphic.SGOperate;
 using SimpleGraphic.SGShape;
+using SimpleGraphic.SGSVGSurport;
+using SimpleGraphic.SGUtil;
 using Xunit;
 
 namespace GraphicSample.Tests
@@ -59,6 +61,39 @@ namespace GraphicSample.Tests
             Assert.Equal(new[] { 1.0, 2, 3, 4 }, new[] { points[0].X, points[0].Y, points[1].X, points[1].Y });
             var back = (ISGCircle)Assert.IsAssignableFrom<ISGCircleElement>(elements[1]).Geometry;
             Assert.Equal(new[] { 5.0, 6, 7 }, new[] { back.Center.X, back.Center.Y, back.Radius });
+        }
+
+        [Fact]
+        public void SaveLoadAndSvgKeepMarkupStrikeoutAndAMissingFill()
+        {
+            ISGControl sg = NewControl().SimpleGraphicControl;
+            const string markup = "a & \"b\" <c>";
+            sg.ActiveSheet.Name = markup;
+            ISGPolylineElement line = Line(1, 2, 3, 4);
+            line.LabelAtrribute = markup;
+            line.Attributes.Add(new SGKeyValue("note", markup));
+            ((ISGSVGElementSurport)line).onclick = markup;
+            var image = new SGImageElement { Geometry = new SGPoint(5, 5), Data = new Bitmap(4, 4), SupperLink = markup };
+            var circle = new SGCircleElement { Geometry = new SGCircle { Center = new SGPoint(5, 6), Radius = 7 }, LabelAtrribute = markup };
+            var text = new SGTextElement { Geometry = new SGPoint(9, 9), Text = "t" };
+            text.Font.Strikeout = true;
+            var unfilled = new SGArcRectangleElement { Geometry = new SGEnvelope { XMin = 1, YMin = 1, XMax = 9, YMax = 5 }.ToPolygon() };
+            foreach (ISGElement element in new ISGElement[] { line, image, circle, text, unfilled })
+                sg.ActiveSheet.InsertElement(element);
+            string file = System.IO.Path.GetTempFileName();
+            Assert.True(sg.SaveGraphic(file));
+            string svg = file + ".svg";
+            sg.ExportSVG(svg, new Rectangle(0, 0, 400, 400), sg.Extent);
+            new System.Xml.XmlDocument { XmlResolver = null }.Load(svg);
+
+            var loaded = NewControl();
+            Assert.True(loaded.Load(file));
+            ISGSheet sheet = loaded.SimpleGraphicControl.ActiveSheet;
+            Assert.Equal(markup, sheet.Name);
+            Assert.Equal(new[] { markup, markup, markup, markup, markup }, new[] { sheet.Elements[0].LabelAtrribute, sheet.Elements[0].Attributes["note"].Value,
+                ((ISGSVGElementSurport)sheet.Elements[0]).onclick, ((ISGSVGElementSurport)sheet.Elements[1]).SupperLink, sheet.Elements[2].LabelAtrribute });
+            Assert.True(((ISGTextElement)sheet.Elements[3]).Font.Strikeout);
+            Assert.Null(Assert.IsType<SGArcRectangleElement>(sheet.Elements[4]).FillColor);
         }
     }
 }

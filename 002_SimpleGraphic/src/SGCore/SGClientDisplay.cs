@@ -40,8 +40,8 @@ namespace SimpleGraphic.SGCore
                 return Point.Empty;
             Point point2;
             point2 = new Point();
-            point2.X = ClientRect.Left + Convert.ToInt16((point.X - this.ClipEnvelope.XMin) * (this.ClientRect.Right - this.ClientRect.Left) / (this.ClipEnvelope.XMax - this.ClipEnvelope.XMin));
-            point2.Y = ClientRect.Bottom - Convert.ToInt16((point.Y - this.ClipEnvelope.YMin) * (this.ClientRect.Bottom - this.ClientRect.Top) / (this.ClipEnvelope.YMax - this.ClipEnvelope.YMin));
+            point2.X = ClientRect.Left + Convert.ToInt32((point.X - this.ClipEnvelope.XMin) * (this.ClientRect.Right - this.ClientRect.Left) / (this.ClipEnvelope.XMax - this.ClipEnvelope.XMin));
+            point2.Y = ClientRect.Bottom - Convert.ToInt32((point.Y - this.ClipEnvelope.YMin) * (this.ClientRect.Bottom - this.ClientRect.Top) / (this.ClipEnvelope.YMax - this.ClipEnvelope.YMin));
 
             return point2;
         }

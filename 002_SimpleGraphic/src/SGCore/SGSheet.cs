@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
+using System.Security;
 
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGElement;
@@ -299,7 +300,7 @@ namespace SimpleGraphic.SGCore
             sb.Append("</DATAEXTENT>\n");
 
             sb.Append("<NAME>");
-            sb.Append(Name);
+            sb.Append(SecurityElement.Escape(Name));
             sb.Append("</NAME>\n");
 
             sb.Append("<ELEMENTS>\n");
@@ -312,30 +313,30 @@ namespace SimpleGraphic.SGCore
 
             sb.Append("<SVGSURPPORT ");
             sb.Append("onload=\"");
-            sb.Append(_onload);
+            sb.Append(SecurityElement.Escape(_onload));
             sb.Append("\" onunload=\"");
-            sb.Append(_onunload);
+            sb.Append(SecurityElement.Escape(_onunload));
             sb.Append("\" onabort=\"");
-            sb.Append(_onabort);
+            sb.Append(SecurityElement.Escape(_onabort));
             sb.Append("\" onerror=\"");
-            sb.Append(_onerror);
+            sb.Append(SecurityElement.Escape(_onerror));
             sb.Append("\" onresize=\"");
-            sb.Append(_onresize);
+            sb.Append(SecurityElement.Escape(_onresize));
             sb.Append("\" onscroll=\"");
-            sb.Append(_onscroll);
+            sb.Append(SecurityElement.Escape(_onscroll));
             sb.Append("\" onzoom=\"");
-            sb.Append(_onzoom);
+            sb.Append(SecurityElement.Escape(_onzoom));
             sb.Append("\" ScriptLinks=\"");
             for (int i = 0; i < _scriptLinks.Count; i++)
             {
                 if (i==0)
                 {
-                    sb.Append(_scriptLinks[i]);
+                    sb.Append(SecurityElement.Escape(_scriptLinks[i]));
                 }
                 else
                 {
                     sb.Append("@");
-                    sb.Append(_scriptLinks[i]);
+                    sb.Append(SecurityElement.Escape(_scriptLinks[i]));
                 }
             }
             sb.Append("\" />");
@@ -532,18 +533,18 @@ namespace SimpleGraphic.SGCore
             StringBuilder sb = new StringBuilder();
             sb.Append(@"<?xml version=""1.0""?>");
             sb.Append(@"<!DOCTYPE svg PUBLIC ""-//W3C//DTD SVG 1.0//EN""   ""http://www.w3.org/TR/2001/REC-SVG-20010904/DTD/svg10.dtd"">");
-            object[] obj = new object[] { _onload,_onunload,_onabort,_onerror,_onresize,_onscroll,_onzoom };
+            object[] obj = new object[] { SecurityElement.Escape(_onload),SecurityElement.Escape(_onunload),SecurityElement.Escape(_onabort),SecurityElement.Escape(_onerror),SecurityElement.Escape(_onresize),SecurityElement.Escape(_onscroll),SecurityElement.Escape(_onzoom) };
             string atttibute = string.Format("onload=\"{0}\" onunload=\"{1}\" onabort=\"{2}\" onerror=\"{3}\" onresize=\"{4}\" onscroll=\"{5}\" onzoom=\"{6}\"",obj);
             sb.AppendFormat("<svg width=\"{0}\" height=\"{1}\" {2} xmlns=\"http://www.w3.org/2000/svg\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">", rect.Width, rect.Height,atttibute);//文档长宽
             sb.Append(@"<desc>");
-            sb.Append(Name);
+            sb.Append(SecurityElement.Escape(Name));
             sb.Append(@"</desc>");
             sb.Append(@"<defs>");//用defs element来生明用户自定义的elements
 
             sb.Append(@"</defs>");
             for (int i = 0; i < _scriptLinks.Count; i++)
             {
-                sb.AppendFormat("<script xlink:href=\"{0}\" type=\"text/javascript\"/>", _scriptLinks[i]);
+                sb.AppendFormat("<script xlink:href=\"{0}\" type=\"text/javascript\"/>", SecurityElement.Escape(_scriptLinks[i]));
             }
             ISGProtoElements _proElements = this.Elements as ISGProtoElements;
 

@@ -75,10 +75,9 @@ namespace SimpleGraphic.SGShape
 		{
 			if(InEllipse(point))
 				return point;
-			//求出离point垂线最近点
-			point.Rotate(_center, -_angle);
+			//求出离point垂线最近点（交点计算自己转到椭圆的坐标系）
 			ISGPointCollection iPointCollection = SGGeometryMath.CalEllipseWithLineInsertPoints(this,point,_center);
-			if(iPointCollection == null || iPointCollection.Count ==0)
+			if(iPointCollection == null || iPointCollection.Count ==0 || SGGeometryMath.CalTowPointDistance(point,iPointCollection[0]) > distant)
 				return null;
 			return iPointCollection[0];
 		}
@@ -255,6 +254,10 @@ namespace SimpleGraphic.SGShape
 					ISGPointCollection jointPoints = new SGPolyline();
 			
 					jointPoints.AddPoints(-1,pc);
+					//闭合边，以及中心在多边形内的情况
+					jointPoints.AddPoint(-1,pc[0]);
+					if(((ISGPolygon)geometry).InPolygon(_center))
+						return true;
 					return this.IsIntersect((ISGPolyline)jointPoints);
 				}
 				case   SGGeometryTypeEnum.geometryPolylineType :
@@ -305,7 +308,7 @@ namespace SimpleGraphic.SGShape
 			ISGPoint p = new SGPoint();
 			p.X = _center.X + _xRadius* Math.Cos(angle);
 			p.Y = _center.Y + _yRadius * Math.Sin(angle);
-			p.Rotate(_center,-_angle);
+			p.Rotate(_center,_angle);
 			return p;
 
 		}

@@ -384,11 +384,11 @@ namespace SimpleGraphic
 			ISGEnvelope dataExtent=this.m_sgControl.ActiveSheet.DataExtent;
 			dataExtent.Union(this.m_sgControl.ActiveSheet.Extent);
 			ISGEnvelope extent = this.m_sgControl.ActiveSheet.Extent;
-			int hMax=System.Convert.ToInt16((dataExtent.XMax-dataExtent.XMin)/(extent.XMax-extent.XMin));
-			int vMax=System.Convert.ToInt16((dataExtent.YMax-dataExtent.YMin)/(extent.YMax-extent.YMin));
+			int hMax=System.Convert.ToInt32((dataExtent.XMax-dataExtent.XMin)/(extent.XMax-extent.XMin));
+			int vMax=System.Convert.ToInt32((dataExtent.YMax-dataExtent.YMin)/(extent.YMax-extent.YMin));
 
-			int hValue=System.Convert.ToInt16((this.m_sgControl.ActiveSheet.Extent.XMin-dataExtent.XMin)/(extent.XMax-extent.XMin));
-			int vValue=System.Convert.ToInt16((this.m_sgControl.ActiveSheet.Extent.YMin-dataExtent.YMin)/(this.m_sgControl.ActiveSheet.Extent.YMax-this.m_sgControl.ActiveSheet.Extent.YMin));
+			int hValue=System.Convert.ToInt32((this.m_sgControl.ActiveSheet.Extent.XMin-dataExtent.XMin)/(extent.XMax-extent.XMin));
+			int vValue=System.Convert.ToInt32((dataExtent.YMax-this.m_sgControl.ActiveSheet.Extent.YMax)/(this.m_sgControl.ActiveSheet.Extent.YMax-this.m_sgControl.ActiveSheet.Extent.YMin));
 
 			this.vScrollBar.Maximum =vMax;
 			this.hScrollBar.Maximum =hMax;
@@ -542,8 +542,15 @@ namespace SimpleGraphic
 		protected override void Dispose(bool disposing)
 		{
 			if(disposing )
+			{
 				if(components!=null)
 					components.Dispose();
+				if(this.m_operator!=null)
+				{
+					this.m_operator.Dispose();
+					this.m_operator=null;
+				}
+			}
 			base.Dispose(disposing);
 		}
 

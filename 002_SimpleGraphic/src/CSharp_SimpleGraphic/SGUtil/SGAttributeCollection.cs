@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security;
 using System.Xml;
 
 namespace SimpleGraphic.SGUtil
@@ -25,7 +26,7 @@ namespace SimpleGraphic.SGUtil
             string xml = "<ATTRIBUTE ";
             foreach (SGKeyValue kv in list)
             {
-                xml += " " + kv.Key + "=\"" + kv.Value + "\"";
+                xml += " " + kv.Key + "=\"" + SecurityElement.Escape(kv.Value) + "\"";
             }
             xml += "/>\n";
             return xml;

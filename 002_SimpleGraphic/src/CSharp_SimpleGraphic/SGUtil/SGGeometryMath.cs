@@ -185,7 +185,7 @@ namespace SimpleGraphic.SGUtil
                 return null;
             }
 
-            if (x > 0)
+            if (mimPoint == null)
             {
                 return SearchPointForLineByDistance(linePoint1, linePoint2, 0, x);
             }
@@ -210,7 +210,7 @@ namespace SimpleGraphic.SGUtil
             double dLineDistance = CalTowPointDistance(linePoint1, linePoint2);
             double dPoint2Distance = CalTowPointDistance(linePoint2, point);
             x = (Math.Pow(dLineDistance, 2) - Math.Pow(dPoint2Distance, 2) + Math.Pow(dPoint1Distance, 2)) / (2 * dLineDistance);
-            if (x < 0)
+            if (x < 0 || x > dLineDistance || dLineDistance == 0)
             {
                 if (dPoint1Distance < dPoint2Distance)
                 {
@@ -264,7 +264,8 @@ namespace SimpleGraphic.SGUtil
             ISGPoint point = CalDualityOnOnePowerEquation(m1a, m1b, m1c, m2a, m2b, m2c);
             if (point == null)
             {
-                return null;
+                //平行线：共线重叠时返回重叠部分的一个端点。
+                return CalPointInsertLine(line1Point1, line2Point1, line2Point2) ?? CalPointInsertLine(line1Point2, line2Point1, line2Point2) ?? CalPointInsertLine(line2Point1, line1Point1, line1Point2);
             }
 
             if (CheckPointInLine(line1Point1, line1Point2, point) && CheckPointInLine(line2Point1, line2Point2, point))
@@ -484,6 +485,16 @@ namespace SimpleGraphic.SGUtil
                 }
                 return null;
             }
+            //竖直（较陡）的线段：交换X、Y坐标求解后再交换回来。
+            if (Math.Abs(point3.X - point4.X) < Math.Abs(point3.Y - point4.Y))
+            {
+                points = CalCircleWithLineInsertPoints(new SGPoint(circlePoint.Y, circlePoint.X), radius, new SGPoint(point3.Y, point3.X), new SGPoint(point4.Y, point4.X));
+                for (int i = 0; points != null && i < points.Count; i++)
+                {
+                    points[i].PutCoords(points[i].Y, points[i].X);
+                }
+                return points;
+            }
 
             double x, y;
             double A = point3.Y - point4.Y;
@@ -543,6 +554,9 @@ namespace SimpleGraphic.SGUtil
         public static ISGPointCollection CalEllipseWithLineInsertPoints(ISGEllipse ellipse, ISGPoint point3, ISGPoint point4)
         {
             ISGPointCollection points = null;
+            //在椭圆自身的坐标系中求解，不改动调用者的点，交点再旋转回来。
+            point3 = (ISGPoint)point3.Clone();
+            point4 = (ISGPoint)point4.Clone();
             point3.Rotate(ellipse.Center, -ellipse.Angle);
             point4.Rotate(ellipse.Center, -ellipse.Angle);
             //计算重合的问题。
@@ -552,9 +566,25 @@ namespace SimpleGraphic.SGUtil
                 {
                     points = new SGPointCollection();
                     points.AddPoint(-1, point3);
+                    RotatePoints(points, ellipse.Center, ellipse.Angle);
                     return points;
                 }
                 return null;
+            }
+            //竖直（较陡）的线段：交换X、Y坐标（及两个半径）求解后再交换回来。
+            if (Math.Abs(point3.X - point4.X) < Math.Abs(point3.Y - point4.Y))
+            {
+                ISGEllipse swapped = new SGEllipse { Center = new SGPoint(ellipse.Center.Y, ellipse.Center.X), XRadius = ellipse.YRadius, YRadius = ellipse.XRadius };
+                points = CalEllipseWithLineInsertPoints(swapped, new SGPoint(point3.Y, point3.X), new SGPoint(point4.Y, point4.X));
+                for (int i = 0; points != null && i < points.Count; i++)
+                {
+                    points[i].PutCoords(points[i].Y, points[i].X);
+                }
+                if (points != null)
+                {
+                    RotatePoints(points, ellipse.Center, ellipse.Angle);
+                }
+                return points;
             }
 
             double x, y;
@@ -602,6 +632,7 @@ namespace SimpleGraphic.SGUtil
                 return null;
             }
 
+            RotatePoints(points, ellipse.Center, ellipse.Angle);
             return points;
         }
         #endregion

@@ -15,7 +15,7 @@ namespace SimpleGraphic.SGElement
 	/// </summary>
 	public class SGGroupElement : ISGGroupElement, ISGElement, ISGClone, ISGSVGElementSurport
 	{
-        private ISGElementCollection _elements;
+        private ISGElementCollection _elements = new SGElementCollection();
 		
         private ISGRGBColor _labelColor = new SGRGBColor(Color.Black);
         private ISGFont _labelFont = new SGFont();

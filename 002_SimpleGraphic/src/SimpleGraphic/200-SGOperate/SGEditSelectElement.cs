@@ -175,7 +175,7 @@ namespace SimpleGraphic.SGOperate
         /// <param name="snapPoint">指定的当前鼠标下的实体图形的节点</param>
         public void OnMouseMove(object sender, MouseEventArgs e, ISGPoint snapPoint)
         {
-            if (m_tempElements[0].Locked)
+            if (m_tempElements.Count == 0 || m_tempElements[0].Locked)
                 return;
             ISGPointCollection points = m_tempElements[0].Geometry as ISGPointCollection;
             if (points == null)

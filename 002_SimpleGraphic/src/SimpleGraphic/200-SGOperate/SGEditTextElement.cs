@@ -149,6 +149,7 @@ namespace SimpleGraphic.SGOperate
             if (graph == null)
                 graph = ((Control)sender).CreateGraphics();
             int index = _sgControl.Display.MeasureString(graph, rect, _textElement.Text, e.X, e.Y, _textElement.Font);
+            graph.Dispose();
             if (index == -1)
                 return;
             m_EditString = _textElement.Text.Substring(0, index + 1);
@@ -223,8 +224,12 @@ namespace SimpleGraphic.SGOperate
                         LabelTestGraphics = ((Control)sender).CreateGraphics();
                     LabelTestGraphics.MeasureString(m_EditString, _textElement.Font.Font, rect.Size, _textElement.Font.StringFormat, out width, out height);
                     if (height <= 1)
+                    {
+                        LabelTestGraphics.Dispose();
                         return;
+                    }
                     int index = _sgControl.Display.MeasureString(LabelTestGraphics, rect, m_EditString, _textElement.Font);
+                    LabelTestGraphics.Dispose();
                     if (index == -1)
                         return;
                     m_EditString = m_EditString.Substring(0, index + 1);
@@ -247,6 +252,7 @@ namespace SimpleGraphic.SGOperate
                     if (LabelTestGraphics1 == null)
                         LabelTestGraphics1 = ((Control)sender).CreateGraphics();
                     int index2 = _sgControl.Display.MeasureString(LabelTestGraphics1, rect1, _textElement.Text, m_EditString, _textElement.Font);
+                    LabelTestGraphics1.Dispose();
                     if (index2 == -1)
                     {
                         m_EditString = _textElement.Text;

@@ -568,7 +568,7 @@ namespace SimpleGraphic.SGElement
             int yradius = Convert.ToInt32((rect.Width / env.Width) * sgElli.YRadius);
 
             string fill = this._fillColor != null ? this._fillColor.ToSVG() : "none";
-            object[] inputs = { pos.X, pos.Y, xradius, yradius, this._color.ToSVG(), this._boundWidth.ToString(), fill, other };
+            object[] inputs = { pos.X, pos.Y, xradius, yradius, this._color.ToSVG(), this._boundWidth.ToString(System.Globalization.CultureInfo.InvariantCulture), fill, other };
             builder.AppendFormat("<ellipse cx=\"{0}\" cy=\"{1}\" rx=\"{2}\" ry=\"{3}\"  stroke=\"{4}\" stroke-width=\"{5}\" fill=\"{6}\" {7} />", inputs);
 
             if (this._showSupperLink)

@@ -251,6 +251,7 @@ namespace SimpleGraphic.SGCore
                 "BLOD=\"" + _font.Bold + "\" " +
                 "ITALIC=\"" + _font.Italic + "\" " +
                 "UNDERLINE=\"" + _font.Underline + "\" " +
+                "STRIKEOUT=\"" + _font.Strikeout + "\" " +
                 "UNIT=\"" + _font.Unit + "\" " +
                 "GDICHARSET=\"" + _font.GdiCharSet + "\" " +
                 "GDIVERTICALFONT=\"" + _font.GdiVerticalFont + "\" />\n";
@@ -306,6 +307,12 @@ namespace SimpleGraphic.SGCore
                         else
                         {
                             style = style & (~FontStyle.Underline);
+                        }
+                        break;
+                    case "STRIKEOUT":
+                        if (Convert.ToBoolean(attr.Value))
+                        {
+                            style = style | FontStyle.Strikeout;
                         }
                         break;
                     case "UNIT":

@@ -127,8 +127,8 @@ namespace SimpleGraphic.SGCore
 			try
 			{
                 clientPoint = new Point();
-				clientPoint.X=this.ClientRect.Left+Convert.ToInt16((point.X-this.ClipEnvelope.XMin)*(this.ClientRect.Right-this.ClientRect.Left)/(this.ClipEnvelope.XMax-this.ClipEnvelope.XMin));
-				clientPoint.Y=this.ClientRect.Bottom-Convert.ToInt16((point.Y-this.ClipEnvelope.YMin)*(this.ClientRect.Bottom-this.ClientRect.Top)/(this.ClipEnvelope.YMax-this.ClipEnvelope.YMin));
+				clientPoint.X=this.ClientRect.Left+Convert.ToInt32((point.X-this.ClipEnvelope.XMin)*(this.ClientRect.Right-this.ClientRect.Left)/(this.ClipEnvelope.XMax-this.ClipEnvelope.XMin));
+				clientPoint.Y=this.ClientRect.Bottom-Convert.ToInt32((point.Y-this.ClipEnvelope.YMin)*(this.ClientRect.Bottom-this.ClientRect.Top)/(this.ClipEnvelope.YMax-this.ClipEnvelope.YMin));
 			}
 			catch
 			{
@@ -148,8 +148,8 @@ namespace SimpleGraphic.SGCore
             try
             {
                 clientPoint = new Point();
-                clientPoint.X = this.ClientRect.Left + Convert.ToInt16((x - this.ClipEnvelope.XMin) * (this.ClientRect.Right - this.ClientRect.Left) / (this.ClipEnvelope.XMax - this.ClipEnvelope.XMin));
-                clientPoint.Y = this.ClientRect.Bottom - Convert.ToInt16((y - this.ClipEnvelope.YMin) * (this.ClientRect.Bottom - this.ClientRect.Top) / (this.ClipEnvelope.YMax - this.ClipEnvelope.YMin));
+                clientPoint.X = this.ClientRect.Left + Convert.ToInt32((x - this.ClipEnvelope.XMin) * (this.ClientRect.Right - this.ClientRect.Left) / (this.ClipEnvelope.XMax - this.ClipEnvelope.XMin));
+                clientPoint.Y = this.ClientRect.Bottom - Convert.ToInt32((y - this.ClipEnvelope.YMin) * (this.ClientRect.Bottom - this.ClientRect.Top) / (this.ClipEnvelope.YMax - this.ClipEnvelope.YMin));
             }
             catch
             {
@@ -293,7 +293,8 @@ namespace SimpleGraphic.SGCore
 			if (start==Point.Empty)
 				return;
 			Graphics.TranslateTransform(start.X,start.Y);
-			Graphics.RotateTransform(Convert.ToSingle(textElement.Angle*180/Math.PI));
+			//角度按逆时针计，屏幕坐标的Y轴向下，所以取反
+			Graphics.RotateTransform(Convert.ToSingle(-textElement.Angle*180/Math.PI));
 			ISGEnvelope envelope=textElement.Geometry.Envelope;
 			envelope.Expend(textElement.Width/2,textElement.Height/2,false);
 			Rectangle rectangle=EnvelopeToRectangle(envelope);
@@ -600,7 +601,7 @@ namespace SimpleGraphic.SGCore
 			if (center==Point.Empty)
 				return;
 			_graphics.TranslateTransform(center.X,center.Y);
-			_graphics.RotateTransform(Convert.ToSingle(imageElement.Angle*180/Math.PI));
+			_graphics.RotateTransform(Convert.ToSingle(-imageElement.Angle*180/Math.PI));
 			ISGEnvelope extent=imageElement.Geometry.Envelope;
 			extent.Expend(imageElement.Width/2,imageElement.Height/2,false);
 			Rectangle destRect=EnvelopeToRectangle(extent);
@@ -771,7 +772,7 @@ namespace SimpleGraphic.SGCore
                         break;
                     case SGElementLabelLocationEnum.MiddleTop:
                         ISGEnvelope enveloept4 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept4.XMin, enveloept4.YMax);
+                        pointPause = GraphicToClient(enveloept4.XMin + enveloept4.Width / 2, enveloept4.YMax);
                         break;
                     case SGElementLabelLocationEnum.RightBottom:
                         ISGEnvelope enveloept5 = element.Envelope;
@@ -922,6 +923,7 @@ namespace SimpleGraphic.SGCore
                  _brush.Color = arcRectangleElement.FillColor.Color;
                  Graphics.FillPath(this._brush, path);
              }
+             path.Dispose();
              DrawElementShowStyle(arcRectangleElement);
         }
 
@@ -1033,7 +1035,7 @@ namespace SimpleGraphic.SGCore
                 return;
 
             Graphics.TranslateTransform(center.X, center.Y);
-            Graphics.RotateTransform(Convert.ToSingle(ellipse.Angle * 180 / Math.PI));
+            Graphics.RotateTransform(Convert.ToSingle(-ellipse.Angle * 180 / Math.PI));
 
 
             Rectangle rect = EnvelopeToRectangle(ellipse.OranEnvelope);
@@ -1110,9 +1112,9 @@ namespace SimpleGraphic.SGCore
                 {
                     _graphics.DrawLine(_pen, clientPoint.X, this.ClientRect.Height, clientPoint.X, 0);
                     double d=extent.YMin;
-                    int starty = Convert.ToInt16(d);
+                    int starty = Convert.ToInt32(d);
                     d = extent.YMax;
-                    int endy = Convert.ToInt16(d);
+                    int endy = Convert.ToInt32(d);
                     ISGPoint rp = new SGPoint();
                     for (int i = starty; i <= endy; i++)
                     {
@@ -1148,9 +1150,9 @@ namespace SimpleGraphic.SGCore
                 {
                     _graphics.DrawLine(_pen, 0, clientPoint.Y, this.ClientRect.Width, clientPoint.Y);
                     double d = extent.XMin;
-                    int startx = Convert.ToInt16(d);
+                    int startx = Convert.ToInt32(d);
                     d = extent.XMax;
-                    int endx = Convert.ToInt16(d);
+                    int endx = Convert.ToInt32(d);
                     ISGPoint rp = new SGPoint();
                     for (int i = startx; i <= endx; i++)
                     {
@@ -1206,9 +1208,9 @@ namespace SimpleGraphic.SGCore
             /*******绘制纵切线********/
             _brush.Color = Color.Black;
             double d = extent.YMin;
-            int starty = Convert.ToInt16(d);
+            int starty = Convert.ToInt32(d);
             d = extent.YMax;
-            int endy = Convert.ToInt16(d);
+            int endy = Convert.ToInt32(d);
             ISGPoint rp = new SGPoint();
             Point bp;
             StringFormat drawFormat = StringFormat.GenericDefault;
@@ -1248,9 +1250,9 @@ namespace SimpleGraphic.SGCore
             /********* 绘制横切线*********/
             _brush.Color = Color.Black;
             d = extent.XMin;
-            int startx = Convert.ToInt16(d);
+            int startx = Convert.ToInt32(d);
             d = extent.XMax;
-            int endx = Convert.ToInt16(d);
+            int endx = Convert.ToInt32(d);
                         
             for (int i = startx; i <= endx; i++)
             {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Diagnostics;
 using System.IO;
+using System.Security;
 
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGUtil;
@@ -121,7 +122,7 @@ namespace SimpleGraphic.SGElement
 			box.Load(fileName);
 			_image = box.Image;
 			box.Dispose();
-			return false;
+			return true;
 		}
 		#endregion
 
@@ -297,7 +298,7 @@ namespace SimpleGraphic.SGElement
 		public void Rotate(ISGPoint point, double angle)
 		{
 			Geometry.Rotate(point , angle);
-			_angle -= angle;
+			_angle += angle;
 		}
 
 		/// <summary>
@@ -452,7 +453,7 @@ namespace SimpleGraphic.SGElement
 			builder.Append("</SELECTED>\n");
 			//存储位图元注记信息
 			builder.Append("<LABELATTRIBUTE>");
-			builder.Append(_labelAttribute);
+			builder.Append(SecurityElement.Escape(_labelAttribute));
 			builder.Append("</LABELATTRIBUTE>");
 			//存储位图元注记显示标志
 			builder.Append("<SHOWLABEL>");
@@ -494,25 +495,25 @@ namespace SimpleGraphic.SGElement
 			//超级链接信息
 			builder.Append("<SVGSURPPORT ");
 			builder.Append("onfocusin=\"");
-			builder.Append(_onfocusin);
+			builder.Append(SecurityElement.Escape(_onfocusin));
 			builder.Append("\" onfocuout=\"");
-			builder.Append(_onfocuout);
+			builder.Append(SecurityElement.Escape(_onfocuout));
 			builder.Append("\" onactivate=\"");
-			builder.Append(_onactivate);
+			builder.Append(SecurityElement.Escape(_onactivate));
 			builder.Append("\" onclick=\"");
-			builder.Append(_onclick);
+			builder.Append(SecurityElement.Escape(_onclick));
 			builder.Append("\" onmousedown=\"");
-			builder.Append(_onmousedown);
+			builder.Append(SecurityElement.Escape(_onmousedown));
 			builder.Append("\" onmouseup=\"");
-			builder.Append(_onmouseup);
+			builder.Append(SecurityElement.Escape(_onmouseup));
 			builder.Append("\" onmousemove=\"");
-			builder.Append(_onmousemove);
+			builder.Append(SecurityElement.Escape(_onmousemove));
 			builder.Append("\" onmouseout=\"");
-			builder.Append(_onmouseout);
+			builder.Append(SecurityElement.Escape(_onmouseout));
 			builder.Append("\" ShowSupperLink=\"");
 			builder.Append(_showSupperLink);
 			builder.Append("\" SupperLink=\"");	
-			builder.Append(_supperLink);
+			builder.Append(SecurityElement.Escape(_supperLink));
 			builder.Append("\" />");	
 			builder.Append("</ELEMENT>\n");
 			return builder.ToString();
@@ -688,18 +689,18 @@ namespace SimpleGraphic.SGElement
 			StringBuilder builder = new StringBuilder();
 			if (_showSupperLink)
 			{
-				builder.AppendFormat("<a xlink:href=\"{0}\">", _supperLink);
+				builder.AppendFormat("<a xlink:href=\"{0}\">", SecurityElement.Escape(_supperLink));
 			}
 			string[] ss =
 				new string[] {
-							_onfocusin,
-							_onfocuout,
-							_onactivate,
-							_onclick,
-							_onmousedown,
-							_onmouseup,
-							_onmousemove,
-							_onmouseout
+							SecurityElement.Escape(_onfocusin),
+							SecurityElement.Escape(_onfocuout),
+							SecurityElement.Escape(_onactivate),
+							SecurityElement.Escape(_onclick),
+							SecurityElement.Escape(_onmousedown),
+							SecurityElement.Escape(_onmouseup),
+							SecurityElement.Escape(_onmousemove),
+							SecurityElement.Escape(_onmouseout)
               };
 			string svgSupport =
 				string.Format(" onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"", ss);

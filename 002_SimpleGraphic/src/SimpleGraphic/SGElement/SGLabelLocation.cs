@@ -76,10 +76,10 @@ namespace SimpleGraphic.SGElement
                 switch (att.Name)
                 {
                     case "XOFF":
-                        _XOff =System.Convert.ToInt16( att.Value);
+                        _XOff =System.Convert.ToInt32( att.Value);
                         break;
                     case "YOFF":
-                       _YOff = System.Convert.ToInt16(att.Value);
+                       _YOff = System.Convert.ToInt32(att.Value);
                         break;
                     case "LOCATION":
                         _location = (SGElementLabelLocationEnum)System.Enum.Parse(typeof(SGElementLabelLocationEnum), att.Value);

@@ -390,7 +390,7 @@ namespace SimpleGraphic.SGElement
             }
             set
             {
-                this._locked = false;
+                this._locked = value;
             }
         }
 

@@ -551,7 +551,7 @@ namespace SimpleGraphic.SGElement
             {
                 pointstr += points[i].X + "," + points[i].Y + " ";
             }
-            string[] svg = new string[] { pointstr, _color.ToSVG(), _boundWidth.ToString(), _fillColor == null ? "none" : _fillColor.ToSVG(), evenStr};
+            string[] svg = new string[] { pointstr, _color.ToSVG(), _boundWidth.ToString(System.Globalization.CultureInfo.InvariantCulture), _fillColor == null ? "none" : _fillColor.ToSVG(), evenStr};
             builder.AppendFormat("<polygon points=\"{0}\" stroke=\"{1}\" stroke-width=\"{2}\" fill=\"{3}\" {4} />", svg);
             if (this._showSupperLink)
             {

@@ -2,6 +2,8 @@ using System;
  using System.Collections.Generic;
  using System.Drawing;
  using System.Drawing.Drawing2D;
+ using System.Globalization;
+ using System.Security;
  using System.Text;
  using System.Xml;
  using SimpleGraphic.SGCore;
@@ -393,7 +395,7 @@ using SimpleGraphic.SGSVGSurport;
                 builder.Append(this.Selected.ToString());
                 builder.Append("</SELECTED>\n");
                 builder.Append("<LABELATTRIBUTE>");
-                builder.Append(this._labelAttribute);
+                builder.Append(SecurityElement.Escape(this._labelAttribute));
                 builder.Append("</LABELATTRIBUTE>");
                 builder.Append("<SHOWLABEL>");
                 builder.Append(this._showLabel.ToString());
@@ -421,25 +423,25 @@ using SimpleGraphic.SGSVGSurport;
                 builder.Append("</DASHSTYLE>\n");
                 builder.Append("<SVGSURPPORT ");
                 builder.Append("onfocusin=\"");
-                builder.Append(this._onfocusin);
+                builder.Append(SecurityElement.Escape(this._onfocusin));
                 builder.Append("\" onfocuout=\"");
-                builder.Append(this._onfocuout);
+                builder.Append(SecurityElement.Escape(this._onfocuout));
                 builder.Append("\" onactivate=\"");
-                builder.Append(this._onactivate);
+                builder.Append(SecurityElement.Escape(this._onactivate));
                 builder.Append("\" onclick=\"");
-                builder.Append(this._onclick);
+                builder.Append(SecurityElement.Escape(this._onclick));
                 builder.Append("\" onmousedown=\"");
-                builder.Append(this._onmousedown);
+                builder.Append(SecurityElement.Escape(this._onmousedown));
                 builder.Append("\" onmouseup=\"");
-                builder.Append(this._onmouseup);
+                builder.Append(SecurityElement.Escape(this._onmouseup));
                 builder.Append("\" onmousemove=\"");
-                builder.Append(this._onmousemove);
+                builder.Append(SecurityElement.Escape(this._onmousemove));
                 builder.Append("\" onmouseout=\"");
-                builder.Append(this._onmouseout);
+                builder.Append(SecurityElement.Escape(this._onmouseout));
                 builder.Append("\" ShowSupperLink=\"");
                 builder.Append(this._showSupperLink.ToString());
                 builder.Append("\" SupperLink=\"");
-                builder.Append(this._supperLink);
+                builder.Append(SecurityElement.Escape(this._supperLink));
                 builder.Append("\" />");
                 builder.Append("</ELEMENT>\n");
                 return builder.ToString();
@@ -555,9 +557,9 @@ using SimpleGraphic.SGSVGSurport;
             StringBuilder sbd = new StringBuilder();
             if (_showSupperLink)
             {
-                sbd.AppendFormat("<a xlink:href=\"{0}\">",_supperLink);
+                sbd.AppendFormat("<a xlink:href=\"{0}\">",SecurityElement.Escape(_supperLink));
             }
-            string[] atLinks = { _onfocusin, _onfocuout, _onactivate, _onclick, _onmousedown, _onmouseup, _onmousemove, _onmouseout };
+            string[] atLinks = { SecurityElement.Escape(_onfocusin), SecurityElement.Escape(_onfocuout), SecurityElement.Escape(_onactivate), SecurityElement.Escape(_onclick), SecurityElement.Escape(_onmousedown), SecurityElement.Escape(_onmouseup), SecurityElement.Escape(_onmousemove), SecurityElement.Escape(_onmouseout) };
             string atLink = string.Format(" onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"", atLinks);
             Point[] points = SGGeometryUtil.GraphicToClient((ISGPointCollection)this._geometry,rect,env);
             string value = "";
@@ -565,7 +567,7 @@ using SimpleGraphic.SGSVGSurport;
             {
                 value += points[i].X + "," + points[i].Y + " ";
             }
-            string[] values = { value,this._color.ToSVG(),this._width.ToString(),atLink};
+            string[] values = { value,this._color.ToSVG(),this._width.ToString(CultureInfo.InvariantCulture),atLink};
             sbd.AppendFormat("<polyline points=\"{0}\" stroke=\"{1}\" stroke-width=\"{2}\" fill=\"none\" {3} />",values);
             if (_showSupperLink)
             {

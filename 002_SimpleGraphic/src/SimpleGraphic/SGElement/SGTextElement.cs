@@ -393,7 +393,7 @@ namespace SimpleGraphic.SGElement
         public void Rotate(ISGPoint point, double angle)
         {
             this._geometry.Rotate(point, angle);
-            this._angle -= angle;
+            this._angle += angle;
         }
 
         public string this[string attrName]
@@ -531,7 +531,7 @@ namespace SimpleGraphic.SGElement
         public ISGClone Clone()
         {
             ISGTextElement ele = new SGTextElement();
-            ele.Font = this.Font;
+            ele.Font = (ISGFont)this.Font.Clone();
             ele.Text = this.Text;
             ele.ElementColor = this.ElementColor;
             ele.ElementUID = this.ElementUID;
@@ -603,7 +603,7 @@ namespace SimpleGraphic.SGElement
                               this._font.Size,
                               this._color.ToSVG(),
                               SecurityElement.Escape(this._font.Name),
-                              this._font.Bold ? "bold" : "none",
+                              this._font.Bold ? "bold" : "normal",
                               shapeElementAtt,
                               SecurityElement.Escape(this._text)
                           };

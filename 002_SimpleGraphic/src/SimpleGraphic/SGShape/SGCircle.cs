@@ -210,6 +210,12 @@ namespace SimpleGraphic.SGShape
                 case SGGeometryTypeEnum.geometryPolygonType:
                     ISGPointCollection points2 = new SGPolyline();
                     points2.AddPoints(-1, (ISGPointCollection)geometry);
+                    //闭合边，以及圆心在多边形内的情况
+                    points2.AddPoint(-1, points2[0]);
+                    if (((ISGPolygon)geometry).InPolygon(this._center))
+                    {
+                        return true;
+                    }
                     return this.IsIntersect((ISGGeometry)points2);
                 case SGGeometryTypeEnum.geometryPolylineType:
                     ISGPointCollection points1 = (ISGPointCollection)geometry;

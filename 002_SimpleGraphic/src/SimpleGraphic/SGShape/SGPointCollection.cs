@@ -44,7 +44,10 @@ namespace SimpleGraphic.SGShape
 				return false;
 			for (int i = 0; i < points.Count; i++)
 			{
-				pointList.Add(points[i]);
+				if (before == -1)
+					pointList.Add(points[i]);
+				else
+					pointList.Insert(before + i, points[i]);
 			}return true;
 		}
 

@@ -34,6 +34,9 @@ namespace SimpleGraphic.SGShape
 		{
 			ISGPointCollection polyline = new SGPolyline();
 			polyline.AddPoints(0, this);
+			//闭合边：从最后一点回到第一点
+			if (Count > 0)
+				polyline.AddPoint(-1, this[0]);
 			return (ISGPolyline)polyline;
 		}
 
@@ -74,9 +77,9 @@ namespace SimpleGraphic.SGShape
 
 		public ISGPoint SnapTest(ISGPoint point, double distant, int snapRel)
 		{
-			for (int i = 0; i < Count - 1; i++)
+			for (int i = 0; i < Count; i++)
 			{
-				ISGPoint result = SGGeometryMath.CalLineAndPointMinDistancePoint(this[i], this[i + 1], point, distant);
+				ISGPoint result = SGGeometryMath.CalLineAndPointMinDistancePoint(this[i], this[(i + 1) % Count], point, distant);
 				if (result != null)
 					return result;
 			}return null;
@@ -178,7 +181,12 @@ namespace SimpleGraphic.SGShape
 					{
 						break;
 					}
-			}ISGPolyline polyline = GetPolyline();
+			}
+			//完全落在多边形内的图形也相交
+			ISGPointCollection inner = geometry.ToPoints();
+			if (inner.Count > 0 && InPolygon(inner[0]))
+				return true;
+			ISGPolyline polyline = GetPolyline();
 			return polyline.IsIntersect(geometry);
 		}
 

@@ -34,7 +34,7 @@ namespace SimpleGraphic.SGShape
                     currentL = currentL - tL;
                     if (currentL < 0)
                     {
-                        return SGGeometryMath.SearchPointForLineByDistance(this[i - 1], this[i], tL, distance);
+                        return SGGeometryMath.SearchPointForLineByDistance(this[i - 1], this[i], tL, tL + currentL);
                     }
                 }
             }
@@ -47,7 +47,7 @@ namespace SimpleGraphic.SGShape
                     currentL = currentL - tL;
                     if (currentL < 0)
                     {
-                        return SGGeometryMath.SearchPointForLineByDistance(this[i], this[i + 1], tL, distance);
+                        return SGGeometryMath.SearchPointForLineByDistance(this[i], this[i + 1], tL, -currentL);
                     }
                 }
             }

@@ -69,7 +69,9 @@ namespace SimpleGraphic
                     size.Width = _graphicWidth + _graphicWidthDistance;
                 }
 
-                int tempNum = (m_sgControl.SheetList.Count * (_graphicHeight + _graphicHeightDistance + _textHeight)) / (size.Width / (_graphicWidth + _graphicWidthDistance));
+                //行数向上取整，最后一行不满时也要留出整行的高度
+                int columns = size.Width / (_graphicWidth + _graphicWidthDistance);
+                int tempNum = (m_sgControl.SheetList.Count + columns - 1) / columns * (_graphicHeight + _graphicHeightDistance + _textHeight);
 
                 if (tempNum > size.Height) 
                 {
@@ -129,6 +131,7 @@ namespace SimpleGraphic
                 SolidBrush dot = new SolidBrush( Color.Black);
 
                 e.Graphics .DrawString (m_sgControl.SheetList[i].Name , Font , dot , rect);
+                dot.Dispose();
 
                 //当前选定图幅
                 if ( i == _selectIndex ) 
@@ -253,7 +256,7 @@ namespace SimpleGraphic
 
             int index = r * ( Size.Width / (_graphicWidth + _graphicWidthDistance))  + c;
 
-            if ( index < m_sgControl.SheetList.Count ) 
+            if ( c < Size.Width / (_graphicWidth + _graphicWidthDistance) && index < m_sgControl.SheetList.Count ) 
             {
                 _selectIndex = index ;
                 Invalidate();

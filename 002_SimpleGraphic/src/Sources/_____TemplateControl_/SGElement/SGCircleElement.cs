@@ -333,7 +333,7 @@ namespace SimpleGraphic.SGElement
 
             //标签属性
             sBuilder.Append("<LABELATTRIBUTE>");
-            sBuilder.Append(_labelAttribute);
+            sBuilder.Append(SecurityElement.Escape(_labelAttribute));
             sBuilder.Append("</LABELATTRIBUTE>");
 
 
@@ -725,7 +725,7 @@ namespace SimpleGraphic.SGElement
                 p1.Y.ToString(),
                 r.ToString(),
                 this._color.ToSVG(),
-                this._boundWidth.ToString(),
+                this._boundWidth.ToString(System.Globalization.CultureInfo.InvariantCulture),
                 this._fillColor != null ? this._fillColor.ToSVG() : "none",
                 eventString
 

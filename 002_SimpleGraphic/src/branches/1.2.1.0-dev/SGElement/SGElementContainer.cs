@@ -357,7 +357,10 @@ namespace SimpleGraphic.SGCore
         {
             bool before = elementList[element.ElementUID].Selected;
             elementList[element.ElementUID].Selected = selected;
-            _sheet.SGControl.OnSelectChanged(null, new SGSelectChangedEventArgs(before, selected, element, _sheet));
+            if (_sgEvent != null)
+            {
+                _sgEvent.OnSelectChanged(null, new SGSelectChangedEventArgs(before, selected, element, _sheet));
+            }
         }
 
         public void Select(int index, bool selected)
@@ -365,7 +368,10 @@ namespace SimpleGraphic.SGCore
             bool before = elementList[index].Selected;
             elementList[index].Selected = selected;
             ISGElement element = this[index];
-            _sheet.SGControl.OnSelectChanged(null, new SGSelectChangedEventArgs(before, selected, element, _sheet));
+            if (_sgEvent != null)
+            {
+                _sgEvent.OnSelectChanged(null, new SGSelectChangedEventArgs(before, selected, element, _sheet));
+            }
         }
 
         public ISGGroupElement SelectElementsToGroupElement()

@@ -75,7 +75,8 @@ namespace WFControlEx.PropertySurport.Util
             {
                 try
                 {
-                    string[] stringArray = strValue.Split(',');
+                    //只按第一个逗号分开，值里可以有逗号
+                    string[] stringArray = strValue.Split(new char[] { ',' }, 2);
                     SGKeyValuePropertySurport surport = new SGKeyValuePropertySurport();
                     surport.Key = stringArray[0];
                     surport.Value = stringArray[1];

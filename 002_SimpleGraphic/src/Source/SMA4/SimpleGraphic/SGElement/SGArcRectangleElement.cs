@@ -459,7 +459,10 @@ namespace SimpleGraphic.SGElement
             //multi lineelement
             xmlSB.Append("<BOUNDCOLOR>" + BoundColor.ToString() + "</BOUNDCOLOR>\n");
             xmlSB.Append("<BOUNDWIDTH>" + BoundWidth.ToString() + "</BOUNDWIDTH>\n");
-            xmlSB.Append("<FILLCOLOR>" + FillColor.ToString() + "</FILLCOLOR>\n");
+            if (FillColor != null)
+            {
+                xmlSB.Append("<FILLCOLOR>" + FillColor.ToString() + "</FILLCOLOR>\n");
+            }
             xmlSB.Append("<DASHSTYLE>" + DashStyle.ToString() + "</DASHSTYLE>\n");
             xmlSB.Append("<SVGSURPPORT ");
             xmlSB.Append("onfocusin=\"" + SecurityElement.Escape(_onfocusin) + "\" ");
@@ -602,7 +605,7 @@ namespace SimpleGraphic.SGElement
 
             int rx = width > height ? height / 6 : width / 6;
             int ry = rx;
-            object[] param ={ ap.X, ap.Y, rx, ry, width, height, _color.ToSVG(), _boundWidth, _fillColor.ToSVG(),associateEvent };
+            object[] param ={ ap.X, ap.Y, rx, ry, width, height, _color.ToSVG(), _boundWidth.ToString(System.Globalization.CultureInfo.InvariantCulture), _fillColor != null ? _fillColor.ToSVG() : "none",associateEvent };
             sf.AppendFormat("<rect x=\"{0}\" y=\"{1}\" rx=\"{2}\" ry=\"{3}\" width=\"{4}\" height=\"{5}\" stroke=\"{6}\" stroke-width=\"{7}\" fill=\"{8}\" {9} />", param);
 
             if (_showSupperLink)

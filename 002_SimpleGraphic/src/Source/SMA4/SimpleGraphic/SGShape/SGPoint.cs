@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using SimpleGraphic.SGCore;
 using System.Xml;
@@ -201,7 +202,7 @@ namespace SimpleGraphic.SGShape
         public string ToXml()
         {
             StringBuilder result = new StringBuilder();
-            result.Append("<POINT X=\"" + X.ToString() + "\" Y=\"" + Y.ToString() + "\" /> \n");
+            result.Append("<POINT X=\"" + X.ToString(CultureInfo.InvariantCulture) + "\" Y=\"" + Y.ToString(CultureInfo.InvariantCulture) + "\" /> \n");
             return result.ToString();
         }
 
@@ -211,8 +212,8 @@ namespace SimpleGraphic.SGShape
 
         public bool LoadFromXml(XmlNode node)
         {
-            _x = Convert.ToDouble(node.Attributes.GetNamedItem("X").Value);
-            _y = Convert.ToDouble(node.Attributes.GetNamedItem("Y").Value);
+            _x = Convert.ToDouble(node.Attributes.GetNamedItem("X").Value, CultureInfo.InvariantCulture);
+            _y = Convert.ToDouble(node.Attributes.GetNamedItem("Y").Value, CultureInfo.InvariantCulture);
             return true;
 
         }

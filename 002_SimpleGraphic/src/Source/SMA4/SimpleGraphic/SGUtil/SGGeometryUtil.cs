@@ -71,7 +71,7 @@ namespace SimpleGraphic.SGUtil
 
             try
             {
-                return new Point() { X = rect.Left + Convert.ToInt16((point.X - env.XMin) * (rect.Right - rect.Left) / (env.XMax - env.XMin)), Y = rect.Bottom - Convert.ToInt16((point.Y - env.YMin) * (rect.Bottom - rect.Top) / (env.YMax - env.YMin)) };
+                return new Point() { X = rect.Left + Convert.ToInt32((point.X - env.XMin) * (rect.Right - rect.Left) / (env.XMax - env.XMin)), Y = rect.Bottom - Convert.ToInt32((point.Y - env.YMin) * (rect.Bottom - rect.Top) / (env.YMax - env.YMin)) };
             }
             catch
             {
