@@ -157,9 +157,11 @@ namespace GraphicSample.Tests
             Assert.True(DarkAt(drawn, 248, 152) && !DarkAt(drawn, 248, 248));
 
             sg.ActiveSheet.DeleteElement(sg.ActiveSheet.SelectContainer);
-            sg.ActiveSheet.InsertElement(new SGTextElement { Geometry = new SGPoint(50, 50), Text = "t", Width = 40, Height = 4 });
+            sg.ActiveSheet.InsertElement(new SGTextElement { Geometry = new SGPoint(50, 50), Text = "MMMMMMMM", Width = 40, Height = 4 });
             sg.ActiveSheet.Elements.Select(0, true);
             sg.RotateLeft(System.Math.PI / 4);
+            drawn = Paint(control);
+            Assert.True(DarkAt(drawn, 163, 237) && !DarkAt(drawn, 163, 163));
             sg.ActiveSheet.Elements.Select(0, false);
             ISGOperate pick = SGOperatorFactory.NewInstance(SGOperation.PickElements, sg);
             pick.OnMouseDown(control, null, new SGPoint(62, 62));
@@ -180,7 +182,7 @@ namespace GraphicSample.Tests
             Assert.Contains("400000,200", File.ReadAllText(file));
 
             sg.ShowAxes = true;
-            sg.ActiveSheet.Extent.PutCoords(10, -32000, -10, -32800);
+            sg.ActiveSheet.Extent.PutCoords(400, -32000, -400, -32800);
             Paint(control);
         }
 
