@@ -251,14 +251,10 @@ namespace SimpleGraphic.SGShape
 						if(this.InEllipse(pc[j]))
 							return true;
 					}
-					ISGPointCollection jointPoints = new SGPolyline();
-			
-					jointPoints.AddPoints(-1,pc);
-					//闭合边，以及中心在多边形内的情况
-					jointPoints.AddPoint(-1,pc[0]);
+					//中心在多边形内，或与包括闭合边在内的边相交
 					if(((ISGPolygon)geometry).InPolygon(_center))
 						return true;
-					return this.IsIntersect((ISGPolyline)jointPoints);
+					return this.IsIntersect(((ISGPolygon)geometry).GetPolyline());
 				}
 				case   SGGeometryTypeEnum.geometryPolylineType :
 				{

@@ -208,15 +208,12 @@ namespace SimpleGraphic.SGShape
                     }
                     return false;
                 case SGGeometryTypeEnum.geometryPolygonType:
-                    ISGPointCollection points2 = new SGPolyline();
-                    points2.AddPoints(-1, (ISGPointCollection)geometry);
-                    //闭合边，以及圆心在多边形内的情况
-                    points2.AddPoint(-1, points2[0]);
+                    //圆心在多边形内，或与包括闭合边在内的边相交
                     if (((ISGPolygon)geometry).InPolygon(this._center))
                     {
                         return true;
                     }
-                    return this.IsIntersect((ISGGeometry)points2);
+                    return this.IsIntersect(((ISGPolygon)geometry).GetPolyline());
                 case SGGeometryTypeEnum.geometryPolylineType:
                     ISGPointCollection points1 = (ISGPointCollection)geometry;
                     for (int i = 0; i < points1.Count; i++)

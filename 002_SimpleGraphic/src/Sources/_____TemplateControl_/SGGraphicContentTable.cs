@@ -254,9 +254,10 @@ namespace SimpleGraphic
             int c = e.X / (_graphicWidth + _graphicWidthDistance);
             int r = e.Y / (_graphicHeight + _textHeight + _graphicHeightDistance );
 
-            int index = r * ( Size.Width / (_graphicWidth + _graphicWidthDistance))  + c;
+            int columns = Size.Width / (_graphicWidth + _graphicWidthDistance);
+            int index = r * columns + c;
 
-            if ( c < Size.Width / (_graphicWidth + _graphicWidthDistance) && index < m_sgControl.SheetList.Count ) 
+            if ( c < columns && index < m_sgControl.SheetList.Count ) 
             {
                 _selectIndex = index ;
                 Invalidate();
