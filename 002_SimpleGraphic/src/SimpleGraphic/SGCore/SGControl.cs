@@ -171,7 +171,7 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
                 string s1 = fileName.Substring(0, fileName.LastIndexOf('/') + 1);
                 string s2 = fileName.Substring(0, fileName.LastIndexOf('\\') + 1);
                 string imgPath = s1.Length > s2.Length ? s1 : s2;
-                ISGSVGSheetSurport sheet=(ISGSVGSheetSurport)this.ActiveSheet;
+                ISGSVGSheetSurport sheet=this.ActiveSheet;
                 fw.WriteLine(sheet.ToSVG(imgPath,rect,env));
                 fw.Flush();
             }
@@ -248,7 +248,7 @@ public class SGControl : ISGControl,ISGOperator,ISGEvent
                 {
                     if (envelopes == null)
                     {
-                        envelopes = (ISGEnvelope)element.Envelope;
+                        envelopes = element.Envelope;
                     }
                     else
                     {

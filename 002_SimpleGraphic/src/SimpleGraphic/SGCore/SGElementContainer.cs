@@ -33,7 +33,7 @@ namespace SimpleGraphic.SGCore
             SGElementEditEventArgs args = null;
             if (_sgEvent != null)
             {
-                args = new SGElementEditEventArgs(element, (ISGElement)null, _sheet);
+                args = new SGElementEditEventArgs(element, null, _sheet);
                 _sgEvent.OnBeforeDelete(null, args);
                 if (args.CancelEdit)
                 {
@@ -61,7 +61,7 @@ namespace SimpleGraphic.SGCore
             SGElementEditEventArgs args = null;
             if (_sgEvent != null)
             {
-                args = new SGElementEditEventArgs(elements, (ISGElementCollection)null, _sheet);
+                args = new SGElementEditEventArgs(elements, null, _sheet);
                 _sgEvent.OnBeforeDelete(null, args);
                 if (args.CancelEdit)
                 {
@@ -104,7 +104,7 @@ namespace SimpleGraphic.SGCore
             SGElementEditEventArgs args = null;
             if (_sgEvent != null)
             {
-                args = new SGElementEditEventArgs((ISGElement)null, element, _sheet);
+                args = new SGElementEditEventArgs(null, element, _sheet);
                 _sgEvent.OnBeforeInsert(null, args);
                 if (args.CancelEdit)
                 {
@@ -157,7 +157,7 @@ namespace SimpleGraphic.SGCore
             SGElementEditEventArgs args = null;
             if (_sgEvent != null)
             {
-                args = new SGElementEditEventArgs((ISGElementCollection)null, elements, _sheet);
+                args = new SGElementEditEventArgs(null, elements, _sheet);
                 _sgEvent.OnBeforeInsert(null, args);
                 if (args.CancelEdit)
                 {
@@ -401,7 +401,7 @@ namespace SimpleGraphic.SGCore
             ISGElementCollection selectContainer = new SGElementCollection();
             for (int i = 0; i < elementList.Count; i++)
             {
-                ISGElement element = elementList[i] as ISGElement;
+                ISGElement element = elementList[i];
                 if (element.Selected)
                 {
                     selectContainer.Add(-1, element);
@@ -448,7 +448,7 @@ namespace SimpleGraphic.SGCore
                
                 elementList.Remove(elements);
                 groupElement.Elements.Add(-1, elements);
-                elementList.Add(-1, (ISGElement)groupElement);
+                elementList.Add(-1, groupElement);
                 record.AfterOperateElements.AddElement(elementList.IndexOf(groupElement), groupElement);
                 this.AddUndoRecord(record);
             }
@@ -458,7 +458,7 @@ namespace SimpleGraphic.SGCore
                 elementList.Remove(elements);
                 groupElement.Elements.Add(-1, elements);
                 //插入element
-                elementList.Add(-1, (ISGElement)groupElement);
+                elementList.Add(-1, groupElement);
             }
             if (_sgEvent != null)
             {
@@ -511,7 +511,7 @@ namespace SimpleGraphic.SGCore
                 ISGOperatorRecord record = new SGOperatorRecord();
                 record.OperateType = SGOperationTypeEnum.ungroupElement;
                 record.BeforeOperateElements.AddElement(elementList.IndexOf(groupElement), groupElement);
-                elementList.Remove((ISGElement)groupElement);
+                elementList.Remove(groupElement);
                 
                 int modifyIndex = elementList.Count;
                 for (int i = 0; i < groupElement.Elements.Count; i++)
@@ -524,7 +524,7 @@ namespace SimpleGraphic.SGCore
             }
             else
             {
-                elementList.Remove((ISGElement)groupElement);
+                elementList.Remove(groupElement);
                 //添加子元素
                 for (int i = 0; i < groupElement.Elements.Count; i++)
                 {

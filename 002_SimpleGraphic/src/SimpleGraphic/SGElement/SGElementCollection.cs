@@ -28,7 +28,7 @@ namespace SimpleGraphic.SGElement
         /// <returns></returns>
         public ISGElement this[int Index]
         {
-            get { return (ISGElement)elementList[Index]; }
+            get { return elementList[Index]; }
             set { elementList[Index] = value; }
         }
 

@@ -665,7 +665,7 @@ namespace SimpleGraphic.SGElement
 			element.LabelFont =(ISGFont)_labelFont.Clone();
 			element.LabelLocation =(ISGLabelLocation)_labelLocation.Clone();
 			element.BackShowLabel =_backShowLabel;
-			ISGSVGElementSurport support = element as ISGSVGElementSurport;
+			ISGSVGElementSurport support = element;
 			if (support!=null)
 			{
 				support.onfocusin =_onfocusin;

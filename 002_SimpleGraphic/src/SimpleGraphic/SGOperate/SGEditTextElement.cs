@@ -40,7 +40,7 @@ namespace SimpleGraphic.SGOperate
         public SGEditTextElement(ISGControl control, ISGTextElement textElement)
         {
             control.FeedBackElements.Clear();
-            control.ActiveSheet.ModifyElement(textElement as ISGElement);
+            control.ActiveSheet.ModifyElement(textElement);
             _textElement = textElement;
             _sgControl = control;
             m_EditString = _textElement.Text;

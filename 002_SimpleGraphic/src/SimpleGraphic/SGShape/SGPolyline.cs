@@ -232,7 +232,7 @@ namespace SimpleGraphic.SGShape
                     }
                     return false;
                 case SGGeometryTypeEnum.geometryPolylineType:
-                    return SGGeometryMath.CheckTowPolylineIsIntersect((ISGPointCollection)geometry, (ISGPointCollection)this);
+                    return SGGeometryMath.CheckTowPolylineIsIntersect((ISGPointCollection)geometry, this);
                 default:
                     return geometry.IsIntersect(this);
             }
