@@ -20,7 +20,7 @@ namespace SimpleGraphic.SGCore
         /// <summary>
         /// 对窗口DC的引用
         /// </summary>
-        nint HDC { get; }
+        IntPtr HDC { get; }
 
         #endregion
 
@@ -33,7 +33,7 @@ namespace SimpleGraphic.SGCore
 
         #endregion
 
-        #region 与显示相关的Graphics GraphiScg
+        #region 与显示相关的Graphics Graphics
 
         /// <summary>
         /// 与显示相关的Graphics

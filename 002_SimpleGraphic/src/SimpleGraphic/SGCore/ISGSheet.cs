@@ -70,7 +70,7 @@ namespace SimpleGraphic.SGCore
         /// <summary>
         /// 查询图元,将符合条件的添加到图元集合
         /// </summary>
-        ISGElementCollection SearchElement(bool recycle, ISGGeometry shpae, string propertyName, string value);
+        ISGElementCollection SearchElement(bool recycle, ISGGeometry shape, string propertyName, string value);
 
         /// <summary>
         /// 查询图元,将符合条件的添加到图元集合

@@ -38,12 +38,12 @@ namespace SimpleGraphic.SGCore
         {
             if ((ClipEnvelope.XMax - ClipEnvelope.XMin) < SGConstData.MIN_GRAPHIC_DISTANCE || (ClipEnvelope.YMax - ClipEnvelope.YMin) < SGConstData.MIN_GRAPHIC_DISTANCE)
                 return Point.Empty;
-            Point point2;
-            point2 = new Point();
-            point2.X = ClientRect.Left + Convert.ToInt32((point.X - this.ClipEnvelope.XMin) * (this.ClientRect.Right - this.ClientRect.Left) / (this.ClipEnvelope.XMax - this.ClipEnvelope.XMin));
-            point2.Y = ClientRect.Bottom - Convert.ToInt32((point.Y - this.ClipEnvelope.YMin) * (this.ClientRect.Bottom - this.ClientRect.Top) / (this.ClipEnvelope.YMax - this.ClipEnvelope.YMin));
+            Point clientPoint;
+            clientPoint = new Point();
+            clientPoint.X = ClientRect.Left + Convert.ToInt32((point.X - this.ClipEnvelope.XMin) * (this.ClientRect.Right - this.ClientRect.Left) / (this.ClipEnvelope.XMax - this.ClipEnvelope.XMin));
+            clientPoint.Y = ClientRect.Bottom - Convert.ToInt32((point.Y - this.ClipEnvelope.YMin) * (this.ClientRect.Bottom - this.ClientRect.Top) / (this.ClipEnvelope.YMax - this.ClipEnvelope.YMin));
 
-            return point2;
+            return clientPoint;
         }
     }
 }

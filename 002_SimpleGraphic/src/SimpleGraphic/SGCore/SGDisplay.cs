@@ -170,7 +170,7 @@ namespace SimpleGraphic.SGCore
             _pen.Color = polylineElement.ElementColor.Color;
             _pen.Width = polylineElement.BoundWidth;
             _pen.DashStyle = polylineElement.DashStyle;
-            Point[] points = GraphicPointsToClentPoints((ISGPointCollection)polylineElement.Geometry);
+            Point[] points = GraphicPointsToClientPoints((ISGPointCollection)polylineElement.Geometry);
             if (points == null)
                 return;
 
@@ -261,7 +261,7 @@ namespace SimpleGraphic.SGCore
 
         public void DrawPolygon(ISGPolygonElement polygonElement)
         {
-            Point[] points = GraphicPointsToClentPoints((ISGPointCollection)polygonElement.Geometry);
+            Point[] points = GraphicPointsToClientPoints((ISGPointCollection)polygonElement.Geometry);
             if (points == null)
                 return;
             if (polygonElement.BoundColor != null && polygonElement.BoundColor.Color != Color.Empty)
@@ -296,7 +296,7 @@ namespace SimpleGraphic.SGCore
 			//角度按逆时针计，屏幕坐标的Y轴向下，所以取反
 			Graphics.RotateTransform(Convert.ToSingle(-textElement.Angle*180/Math.PI));
 			ISGEnvelope envelope=textElement.Geometry.Envelope;
-			envelope.Expend(textElement.Width/2,textElement.Height/2,false);
+			envelope.Expand(textElement.Width/2,textElement.Height/2,false);
 			Rectangle rectangle=EnvelopeToRectangle(envelope);
 			if (rectangle==Rectangle.Empty)
 			{
@@ -414,10 +414,10 @@ namespace SimpleGraphic.SGCore
                 for (int i = 0; i < stringRegions.Length; i++)
                 {
 
-                    RectangleF bbb = stringRegions[i].GetBounds(graphics);
+                    RectangleF charBounds = stringRegions[i].GetBounds(graphics);
 
 
-                    if ((Math.Abs(bbb.X - rectLastSel.X) < bbb.Width) && ((bbb.Y - rectLastSel.Y) > (bbb.Height - (bbb.Height / 2.0))) && (bbb.Y - rectLastSel.Y) < (bbb.Height + bbb.Height))
+                    if ((Math.Abs(charBounds.X - rectLastSel.X) < charBounds.Width) && ((charBounds.Y - rectLastSel.Y) > (charBounds.Height - (charBounds.Height / 2.0))) && (charBounds.Y - rectLastSel.Y) < (charBounds.Height + charBounds.Height))
                     {
 
                         ret = i + p;
@@ -489,10 +489,10 @@ namespace SimpleGraphic.SGCore
                 for (int i = 0; i < stringRegions.Length; i++)
                 {
 
-                    RectangleF rbb = stringRegions[i].GetBounds(graphics);
+                    RectangleF charBounds = stringRegions[i].GetBounds(graphics);
 
 
-                    if ((Math.Abs(rbb.X - rectLastSel.X) < rbb.Width) && (Math.Abs(rbb.Y - rectLastSel.Y) < (rbb.Height + rbb.Height / 2.0)) && (rectLastSel.Y - rbb.Y) > 0)
+                    if ((Math.Abs(charBounds.X - rectLastSel.X) < charBounds.Width) && (Math.Abs(charBounds.Y - rectLastSel.Y) < (charBounds.Height + charBounds.Height / 2.0)) && (rectLastSel.Y - charBounds.Y) > 0)
                     {
 
                         ret = i + p;
@@ -561,10 +561,10 @@ namespace SimpleGraphic.SGCore
                 for (int i = 0; i < stringRegions.Length; i++)
                 {
 
-                    RectangleF rbb = stringRegions[i].GetBounds(graphics);
+                    RectangleF charBounds = stringRegions[i].GetBounds(graphics);
 
 
-                    if ((Math.Abs(rbb.X - nX) < rbb.Width) && (nY - rbb.Y < rbb.Height) && (nY - rbb.Y) > 0)
+                    if ((Math.Abs(charBounds.X - nX) < charBounds.Width) && (nY - charBounds.Y < charBounds.Height) && (nY - charBounds.Y) > 0)
                     {
 
                         ret = i + p;
@@ -603,7 +603,7 @@ namespace SimpleGraphic.SGCore
 			_graphics.TranslateTransform(center.X,center.Y);
 			_graphics.RotateTransform(Convert.ToSingle(-imageElement.Angle*180/Math.PI));
 			ISGEnvelope extent=imageElement.Geometry.Envelope;
-			extent.Expend(imageElement.Width/2,imageElement.Height/2,false);
+			extent.Expand(imageElement.Width/2,imageElement.Height/2,false);
 			Rectangle destRect=EnvelopeToRectangle(extent);
 			if (destRect==Rectangle.Empty)
 			{
@@ -656,7 +656,7 @@ namespace SimpleGraphic.SGCore
 			}
         }
 
-        private Point[] GraphicPointsToClentPoints(ISGPointCollection pointCollection)
+        private Point[] GraphicPointsToClientPoints(ISGPointCollection pointCollection)
         {
             if (pointCollection==null || pointCollection.Count==0)
                 return null;
@@ -689,7 +689,7 @@ namespace SimpleGraphic.SGCore
         {
             if (envelope==null)
                 return;
-            Point[] points = GraphicPointsToClentPoints((ISGPointCollection)envelope.ToPolyline());
+            Point[] points = GraphicPointsToClientPoints((ISGPointCollection)envelope.ToPolyline());
             if (points == null)
                 return;
 
@@ -748,50 +748,50 @@ namespace SimpleGraphic.SGCore
                 
                 ISGLabelLocation location = element.LabelLocation;
                 _brush.Color = element.LabelColor.Color;
-                Point pointPause;
+                Point labelPoint;
                 switch(location.Location)
                 {
                     case SGElementLabelLocationEnum.Center:
-                        pointPause = GraphicToClient(element.Center);
+                        labelPoint = GraphicToClient(element.Center);
                         break;
                     case SGElementLabelLocationEnum.LeftBottom:
-                        ISGEnvelope enveloept = element.Envelope;
-                        pointPause = GraphicToClient(enveloept.XMin, enveloept.YMin);
+                        ISGEnvelope envelope = element.Envelope;
+                        labelPoint = GraphicToClient(envelope.XMin, envelope.YMin);
                         break;
                     case SGElementLabelLocationEnum.LeftMiddle:
-                        ISGEnvelope enveloept1 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept1.XMin, enveloept1.YMax - enveloept1.Height / 2);
+                        ISGEnvelope envelope1 = element.Envelope;
+                        labelPoint = GraphicToClient(envelope1.XMin, envelope1.YMax - envelope1.Height / 2);
                         break;
                     case SGElementLabelLocationEnum.LeftTop:
-                        ISGEnvelope enveloept2 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept2.XMin, enveloept2.YMax);
+                        ISGEnvelope envelope2 = element.Envelope;
+                        labelPoint = GraphicToClient(envelope2.XMin, envelope2.YMax);
                         break;
                     case SGElementLabelLocationEnum.MiddleBottom:
-                        ISGEnvelope enveloept3 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept3.XMin + enveloept3.Width / 2, enveloept3.YMin);
+                        ISGEnvelope envelope3 = element.Envelope;
+                        labelPoint = GraphicToClient(envelope3.XMin + envelope3.Width / 2, envelope3.YMin);
                         break;
                     case SGElementLabelLocationEnum.MiddleTop:
-                        ISGEnvelope enveloept4 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept4.XMin + enveloept4.Width / 2, enveloept4.YMax);
+                        ISGEnvelope envelope4 = element.Envelope;
+                        labelPoint = GraphicToClient(envelope4.XMin + envelope4.Width / 2, envelope4.YMax);
                         break;
                     case SGElementLabelLocationEnum.RightBottom:
-                        ISGEnvelope enveloept5 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept5.XMax, enveloept5.YMin);
+                        ISGEnvelope envelope5 = element.Envelope;
+                        labelPoint = GraphicToClient(envelope5.XMax, envelope5.YMin);
                         break;
                     case SGElementLabelLocationEnum.RightMiddle:
-                        ISGEnvelope enveloept6 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept6.XMax, enveloept6.YMin + enveloept6.Height / 2);
+                        ISGEnvelope envelope6 = element.Envelope;
+                        labelPoint = GraphicToClient(envelope6.XMax, envelope6.YMin + envelope6.Height / 2);
                         break;
                     case SGElementLabelLocationEnum.RightTop:
-                        ISGEnvelope enveloept7 = element.Envelope;
-                        pointPause = GraphicToClient(enveloept7.XMax, enveloept7.YMax);
+                        ISGEnvelope envelope7 = element.Envelope;
+                        labelPoint = GraphicToClient(envelope7.XMax, envelope7.YMax);
                         break;
                     default:
                         return;
                 }
-                pointPause.X += location.XOff;
-                pointPause.Y += location.YOff;
-                _graphics.DrawString(element.LabelAtrribute,element.LabelFont.Font,_brush,pointPause);
+                labelPoint.X += location.XOff;
+                labelPoint.Y += location.YOff;
+                _graphics.DrawString(element.LabelAtrribute,element.LabelFont.Font,_brush,labelPoint);
 
             }
         }
@@ -1038,7 +1038,7 @@ namespace SimpleGraphic.SGCore
             Graphics.RotateTransform(Convert.ToSingle(-ellipse.Angle * 180 / Math.PI));
 
 
-            Rectangle rect = EnvelopeToRectangle(ellipse.OranEnvelope);
+            Rectangle rect = EnvelopeToRectangle(ellipse.OriginalEnvelope);
             rect.X -= center.X;
             rect.Y -= center.Y;
 

@@ -8,24 +8,24 @@ namespace SimpleGraphic.SGCore
     /// </summary>
     public class SGElementEditEventArgs : EventArgs
     {
-        private ISGElementCollection _beforeElemenets;
-        private ISGElementCollection _afterElemenets;
+        private ISGElementCollection _beforeElements;
+        private ISGElementCollection _afterElements;
         private bool _cancelEdit;
         private ISGSheet _sheet;
 
         public SGElementEditEventArgs(ISGElementCollection beforeElements , ISGElementCollection afterElements, ISGSheet sheet)
         {
-            _beforeElemenets = beforeElements;
-            _afterElemenets = afterElements;
+            _beforeElements = beforeElements;
+            _afterElements = afterElements;
             _sheet = sheet;
         }
 
         public SGElementEditEventArgs(ISGElement beforeElement, ISGElement afterElement,ISGSheet sheet)
         {
-            _beforeElemenets = new SGElementCollection();
-            _beforeElemenets.Add(-1, beforeElement);
-            _afterElemenets = new SGElementCollection();
-            _afterElemenets.Add(-1 ,afterElement);
+            _beforeElements = new SGElementCollection();
+            _beforeElements.Add(-1, beforeElement);
+            _afterElements = new SGElementCollection();
+            _afterElements.Add(-1 ,afterElement);
             _sheet = sheet;
         }
 
@@ -33,11 +33,11 @@ namespace SimpleGraphic.SGCore
         {
             get
             {
-                return _beforeElemenets;
+                return _beforeElements;
             }
             set
             {
-                _beforeElemenets = value;
+                _beforeElements = value;
             }
         }
 
@@ -45,11 +45,11 @@ namespace SimpleGraphic.SGCore
         {
             get
             {
-                return _afterElemenets;
+                return _afterElements;
             }
             set
             {
-                _afterElemenets = value;
+                _afterElements = value;
             }
         }
 

@@ -123,12 +123,12 @@ namespace SimpleGraphic.SGCore
             set { _extent = value; }
         }
 
-        public ISGElementCollection SearchElement(bool recycle, ISGGeometry shpae, string propertyName, string value)
+        public ISGElementCollection SearchElement(bool recycle, ISGGeometry shape, string propertyName, string value)
         {
-            return SearchElement(recycle, this.Elements, shpae, propertyName, value);
+            return SearchElement(recycle, this.Elements, shape, propertyName, value);
         }
 
-        public ISGElementCollection SearchElement(bool recycle, ISGElementCollection selection, ISGGeometry shpae, string propertyName, string value)
+        public ISGElementCollection SearchElement(bool recycle, ISGElementCollection selection, ISGGeometry shape, string propertyName, string value)
         {
             SGElementCollection addElement = new SGElementCollection();
             ISGGroupElement childGroupElement;
@@ -137,11 +137,11 @@ namespace SimpleGraphic.SGCore
                 if (recycle && selection[i].Type == SGElementTypeEnum.elementGroupType)
                 {
                     childGroupElement=(ISGGroupElement)selection[i];
-                    addElement.Add(-1, this.SearchElement(recycle, childGroupElement.Elements, shpae, propertyName, value));
+                    addElement.Add(-1, this.SearchElement(recycle, childGroupElement.Elements, shape, propertyName, value));
                 }
                 if ((propertyName == "" || propertyName == null) || (selection[i].Attributes[propertyName] != null && selection[i][propertyName] == value))
                 {
-                    if (selection[i].Geometry.IsIntersect(shpae))
+                    if (selection[i].Geometry.IsIntersect(shape))
                     {
                         addElement.Add(-1, selection[i]);
                     }
@@ -534,8 +534,8 @@ namespace SimpleGraphic.SGCore
             sb.Append(@"<?xml version=""1.0""?>");
             sb.Append(@"<!DOCTYPE svg PUBLIC ""-//W3C//DTD SVG 1.0//EN""   ""http://www.w3.org/TR/2001/REC-SVG-20010904/DTD/svg10.dtd"">");
             object[] obj = new object[] { SecurityElement.Escape(_onload),SecurityElement.Escape(_onunload),SecurityElement.Escape(_onabort),SecurityElement.Escape(_onerror),SecurityElement.Escape(_onresize),SecurityElement.Escape(_onscroll),SecurityElement.Escape(_onzoom) };
-            string atttibute = string.Format("onload=\"{0}\" onunload=\"{1}\" onabort=\"{2}\" onerror=\"{3}\" onresize=\"{4}\" onscroll=\"{5}\" onzoom=\"{6}\"",obj);
-            sb.AppendFormat("<svg width=\"{0}\" height=\"{1}\" {2} xmlns=\"http://www.w3.org/2000/svg\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">", rect.Width, rect.Height,atttibute);//文档长宽
+            string eventAttributes = string.Format("onload=\"{0}\" onunload=\"{1}\" onabort=\"{2}\" onerror=\"{3}\" onresize=\"{4}\" onscroll=\"{5}\" onzoom=\"{6}\"",obj);
+            sb.AppendFormat("<svg width=\"{0}\" height=\"{1}\" {2} xmlns=\"http://www.w3.org/2000/svg\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">", rect.Width, rect.Height,eventAttributes);//文档长宽
             sb.Append(@"<desc>");
             sb.Append(SecurityElement.Escape(Name));
             sb.Append(@"</desc>");
@@ -546,11 +546,11 @@ namespace SimpleGraphic.SGCore
             {
                 sb.AppendFormat("<script xlink:href=\"{0}\" type=\"text/javascript\"/>", SecurityElement.Escape(_scriptLinks[i]));
             }
-            ISGProtoElements _proElements = this.Elements as ISGProtoElements;
+            ISGProtoElements protoElements = this.Elements as ISGProtoElements;
 
             for (int i = 0; i < Elements.Count; i++)
             {
-                ISGSVGElementSurport svg = _proElements.GetItem(i) as ISGSVGElementSurport;
+                ISGSVGElementSurport svg = protoElements.GetItem(i) as ISGSVGElementSurport;
                 if (svg != null)
                 {
                     sb.Append(svg.ToSVG(path, rect, env));

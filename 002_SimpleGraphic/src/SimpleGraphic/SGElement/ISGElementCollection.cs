@@ -65,7 +65,7 @@ namespace SimpleGraphic.SGElement
         /// <summary>
         /// 取得指定索据图元
         /// </summary>
-        ISGElement this[string Index] { get; set; }
+        ISGElement this[string uid] { get; set; }
 
         #endregion
         #region 图元数 Count

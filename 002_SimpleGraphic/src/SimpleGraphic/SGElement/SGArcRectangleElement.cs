@@ -189,7 +189,7 @@ namespace SimpleGraphic.SGElement
                 switch (childNode.Name)
                 {
                     case "GEOMETRY":
-                        _geometry = SGGeometryUtil.LoadGeoemtryForElement(childNode);
+                        _geometry = SGGeometryUtil.LoadGeometryForElement(childNode);
                         break;
                     case "LOCKED":
                         _locked = Convert.ToBoolean(childNode.InnerText);
@@ -236,19 +236,19 @@ namespace SimpleGraphic.SGElement
                                     Enum.Parse(typeof(DashStyle), childNode.InnerText);
                         break;
                     case "SVGSURPPORT":
-                        XmlAttributeCollection collction = childNode.Attributes;
-                        _onfocusin = collction["onfocusin"].Value;
-                        _onfocuout = collction["onfocuout"].Value;
-                        _onactivate = collction["onactivate"].Value;
-                        _onclick = collction["onclick"].Value;
-                        _onmousedown = collction["onmousedown"].Value;
-                        _onmouseup = collction["onmouseup"].Value;
-                        _onmousemove = collction["onmousemove"].Value;
-                        _onmouseout = collction["onmouseout"].Value;
+                        XmlAttributeCollection attrs = childNode.Attributes;
+                        _onfocusin = attrs["onfocusin"].Value;
+                        _onfocuout = attrs["onfocuout"].Value;
+                        _onactivate = attrs["onactivate"].Value;
+                        _onclick = attrs["onclick"].Value;
+                        _onmousedown = attrs["onmousedown"].Value;
+                        _onmouseup = attrs["onmouseup"].Value;
+                        _onmousemove = attrs["onmousemove"].Value;
+                        _onmouseout = attrs["onmouseout"].Value;
 
                         //supperlink
-                        _showSupperLink = Convert.ToBoolean(collction["ShowSupperLink"].Value);
-                        _supperLink = collction["SupperLink"].Value;
+                        _showSupperLink = Convert.ToBoolean(attrs["ShowSupperLink"].Value);
+                        _supperLink = attrs["SupperLink"].Value;
                         break;
                 }
             }
@@ -583,7 +583,7 @@ namespace SimpleGraphic.SGElement
 
         #endregion ISGClone 成员
 
-        #region ISGSVGize 成员
+        #region ISGSVGElementSurport 成员
 
         public string ToSVG(string path, Rectangle rect, SGShape.ISGEnvelope env)
         {
@@ -597,9 +597,9 @@ namespace SimpleGraphic.SGElement
             string associateEvent = string.Format(" onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"", events);
 
             ISGEnvelope rectEvn = Envelope;
-            ISGPoint eliipsePoint = new SGPoint();
-            eliipsePoint.PutCoords(rectEvn.XMin, rectEvn.YMax);
-            Point ap = SGGeometryUtil.GraphicToClient(eliipsePoint, rect, env);
+            ISGPoint leftTopPoint = new SGPoint();
+            leftTopPoint.PutCoords(rectEvn.XMin, rectEvn.YMax);
+            Point ap = SGGeometryUtil.GraphicToClient(leftTopPoint, rect, env);
             int width = Convert.ToInt32(rect.Width / env.Width * rectEvn.Width);
             int height = Convert.ToInt32(rect.Width / env.Width * rectEvn.Height);
 
@@ -618,7 +618,7 @@ namespace SimpleGraphic.SGElement
 
         }
 
-        #endregion ISGSVGize 成员
+        #endregion ISGSVGElementSurport 成员
 
         #region ISGSVGElementSurport 成员
 
@@ -729,7 +729,7 @@ namespace SimpleGraphic.SGElement
 
         #endregion ISGSVGElementSurport 成员
 
-        #region ISGSupperlinkSurport 成员
+        #region ISGSVGElementSurport 成员
 
         private bool _showSupperLink;
         public bool ShowSupperLink
@@ -757,6 +757,6 @@ namespace SimpleGraphic.SGElement
             }
         }
 
-        #endregion ISGSupperlinkSurport 成员
+        #endregion ISGSVGElementSurport 成员
     }//实现圆角矩形绘图元素类结束
 }

@@ -224,7 +224,7 @@ namespace SimpleGraphic.SGElement
                 switch (itemNode.Name)
                 {
                     case "GEOMETRY":
-                        _geometry = SGGeometryUtil.LoadGeoemtryForElement(itemNode);
+                        _geometry = SGGeometryUtil.LoadGeometryForElement(itemNode);
                         break;
                     case "LOCKED":
                         _locked = Convert.ToBoolean(itemNode.InnerText);

@@ -272,15 +272,15 @@ namespace SimpleGraphic.SGElement
         /// <summary>
         /// 按唯一编码获取、设置要素的属性。
         /// </summary>
-        /// <param name="Index">唯一编码</param>
+        /// <param name="uid">唯一编码</param>
         /// <returns></returns>
-        public ISGElement this[string Index]
+        public ISGElement this[string uid]
         {
             get 
             {
                 for (int i = 0; i < Count; i++)
                 {
-                    if (elementList[i].ElementUID == Index)
+                    if (elementList[i].ElementUID == uid)
                     {
                         return elementList[i];
                     }
@@ -291,7 +291,7 @@ namespace SimpleGraphic.SGElement
             {
                 for (int i = 0; i < Count; i++)
                 {
-                    if (elementList[i].ElementUID == Index)
+                    if (elementList[i].ElementUID == uid)
                     {
                         elementList[i] = value;
                         return;

@@ -145,7 +145,7 @@ namespace SimpleGraphic.SGElement
                 switch (childNode.Name)
                 {
                     case "GEOMETRY":
-                        this._geometry = SGGeometryUtil.LoadGeoemtryForElement(childNode);
+                        this._geometry = SGGeometryUtil.LoadGeometryForElement(childNode);
                         break;
                     case "LOCKED":
                         _locked = Convert.ToBoolean(childNode.InnerText);
@@ -544,7 +544,7 @@ namespace SimpleGraphic.SGElement
         }
         #endregion
 
-        #region ISGSVGSlement 成员
+        #region ISGSVGElementSurport 成员
         /// <summary>
         /// 将元素转换为SVG格式
         /// </summary>

@@ -347,7 +347,7 @@ namespace SimpleGraphic.SGElement
 			get
 			{
 				ISGEnvelope envelope = _geometry.Envelope;
-				envelope.Expend(_width / 2.0 , _height / 2.0 ,false);
+				envelope.Expand(_width / 2.0 , _height / 2.0 ,false);
 				ISGPolyline polyline = envelope.ToPolyline();
 				polyline.Rotate((ISGPoint)_geometry , _angle);
 				return polyline.Envelope;
@@ -357,7 +357,7 @@ namespace SimpleGraphic.SGElement
 		public ISGPolygon ToPolygon()
 		{
 			ISGEnvelope envelope = _geometry.Envelope;
-			envelope.Expend(_width / 2.0 , _height / 2.0 , false);
+			envelope.Expand(_width / 2.0 , _height / 2.0 , false);
 			ISGPolygon polygon = envelope.ToPolygon();
 			polygon.Rotate((ISGPoint)_geometry , _angle);
 			return polygon;
@@ -521,15 +521,15 @@ namespace SimpleGraphic.SGElement
 
 		public bool LoadFromXml(XmlNode node)
 		{
-			XmlNodeList _node = node.ChildNodes;
-			for (int i = 0; i < _node.Count; i++)
+			XmlNodeList childNodes = node.ChildNodes;
+			for (int i = 0; i < childNodes.Count; i++)
 			{
-				XmlNode subNode = _node[i];
+				XmlNode subNode = childNodes[i];
 				switch (subNode.Name)
 				{
 					case "GEOMETRY":
 						{
-							_geometry = SGGeometryUtil.LoadGeoemtryForElement(subNode);
+							_geometry = SGGeometryUtil.LoadGeometryForElement(subNode);
 							break;
 						}
 					case "LOCKED":

@@ -216,7 +216,7 @@ namespace SimpleGraphic.SGElement
                 switch (tempNode.Name)
                 {
                     case "GEOMETRY":
-                        this._geometry = SGGeometryUtil.LoadGeoemtryForElement(tempNode);
+                        this._geometry = SGGeometryUtil.LoadGeometryForElement(tempNode);
                         break;
                     case "LOCKED":
                         this._locked = Convert.ToBoolean(tempNode.InnerText);
@@ -498,7 +498,7 @@ namespace SimpleGraphic.SGElement
             get
             {
                 ISGEnvelope env = this.Geometry.Envelope;
-                env.Expend(this._size / 2, this._size / 2,false );
+                env.Expand(this._size / 2, this._size / 2,false );
                 return env;
             }
         }

@@ -158,7 +158,7 @@ namespace SimpleGraphic.SGElement
                 switch (childnode.Name)
                 {
                     case "GEOMETRY":
-                        this._geometry = SGGeometryUtil.LoadGeoemtryForElement(childnode);
+                        this._geometry = SGGeometryUtil.LoadGeometryForElement(childnode);
                         break;
                     case "LOCKED":
                         this._locked = Convert.ToBoolean(childnode.InnerText);
@@ -203,17 +203,17 @@ namespace SimpleGraphic.SGElement
                         this.DashStyle = (System.Drawing.Drawing2D.DashStyle)Enum.Parse(typeof(System.Drawing.Drawing2D.DashStyle), childnode.InnerText);
                         break;
                     case "SVGSURPPORT":
-                        XmlAttributeCollection atts1 = childnode.Attributes;
-                        this._onfocusin = atts1["onfocusin"].Value;
-                        this._onfocuout = atts1["onfocuout"].Value;
-                        this._onactivate = atts1["onactivate"].Value;
-                        this._onclick = atts1["onclick"].Value;
-                        this._onmousedown = atts1["onmousedown"].Value;
-                        this._onmouseup = atts1["onmouseup"].Value;
-                        this._onmousemove = atts1["onmousemove"].Value;
-                        this._onmouseout = atts1["onmouseout"].Value;
-                        this._showSupperLink = Convert.ToBoolean(atts1["ShowSupperLink"].Value);
-                        this._supperLink = atts1["SupperLink"].Value;
+                        XmlAttributeCollection atts = childnode.Attributes;
+                        this._onfocusin = atts["onfocusin"].Value;
+                        this._onfocuout = atts["onfocuout"].Value;
+                        this._onactivate = atts["onactivate"].Value;
+                        this._onclick = atts["onclick"].Value;
+                        this._onmousedown = atts["onmousedown"].Value;
+                        this._onmouseup = atts["onmouseup"].Value;
+                        this._onmousemove = atts["onmousemove"].Value;
+                        this._onmouseout = atts["onmouseout"].Value;
+                        this._showSupperLink = Convert.ToBoolean(atts["ShowSupperLink"].Value);
+                        this._supperLink = atts["SupperLink"].Value;
                         break;
                     default:
                         break;

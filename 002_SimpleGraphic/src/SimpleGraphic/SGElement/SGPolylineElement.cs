@@ -146,7 +146,7 @@ using SimpleGraphic.SGSVGSurport;
                 switch (item.Name)
                 {
                     case "GEOMETRY":
-                        _geometry = SGUtil.SGGeometryUtil.LoadGeoemtryForElement(item);
+                        _geometry = SGUtil.SGGeometryUtil.LoadGeometryForElement(item);
                         break;
                     case "LOCKED":
                         _locked = Convert.ToBoolean(item.InnerText);
@@ -532,19 +532,19 @@ using SimpleGraphic.SGSVGSurport;
             ele.LabelFont = (ISGFont)this._labelFont.Clone();
             ele.LabelLocation = (ISGLabelLocation)this._labelLocation.Clone();
             ele.BackShowLabel = this._backShowLabel;
-            ISGSVGElementSurport suport = ele as ISGSVGElementSurport;
-            if (suport!=null)
+            ISGSVGElementSurport support = ele as ISGSVGElementSurport;
+            if (support!=null)
             {
-                suport.onfocusin=_onfocusin;
-                suport.onfocuout=_onfocuout;
-                suport.onactivate=_onactivate;
-                suport.onclick=_onclick;
-                suport.onmousedown=_onmousedown;
-                suport.onmouseup=_onmouseup;
-                suport.onmousemove=_onmousemove;
-                suport.onmouseout=_onmouseout;
-                suport.ShowSupperLink=_showSupperLink;
-                suport.SupperLink=_supperLink;
+                support.onfocusin=_onfocusin;
+                support.onfocuout=_onfocuout;
+                support.onactivate=_onactivate;
+                support.onclick=_onclick;
+                support.onmousedown=_onmousedown;
+                support.onmouseup=_onmouseup;
+                support.onmousemove=_onmousemove;
+                support.onmouseout=_onmouseout;
+                support.ShowSupperLink=_showSupperLink;
+                support.SupperLink=_supperLink;
             }
             return ele;
 	    }

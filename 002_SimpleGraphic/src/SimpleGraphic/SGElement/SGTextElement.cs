@@ -39,7 +39,7 @@ namespace SimpleGraphic.SGElement
         public ISGPolygon ToPolygon()
         {
             ISGEnvelope env = _geometry.Envelope;
-            env.Expend(this._width / 2, this._height / 2, false);
+            env.Expand(this._width / 2, this._height / 2, false);
             ISGPolygon resultPoly = env.ToPolygon();
             resultPoly.Rotate(_geometry as ISGPoint, _angle);
             return resultPoly;
@@ -158,7 +158,7 @@ namespace SimpleGraphic.SGElement
                 {
                     //Element property
                     case "GEOMETRY":
-                        _geometry = SGGeometryUtil.LoadGeoemtryForElement(subNode);
+                        _geometry = SGGeometryUtil.LoadGeometryForElement(subNode);
                         break;
                     case "LOCKED":
                         _locked = System.Convert.ToBoolean(subNode.InnerText);
@@ -433,7 +433,7 @@ namespace SimpleGraphic.SGElement
             get
             {
                 ISGEnvelope env = this._geometry.Envelope;
-                env.Expend(this._width / 2, this._height / 2, false);
+                env.Expand(this._width / 2, this._height / 2, false);
                 ISGPolyline resultLine = env.ToPolyline();
                 resultLine.Rotate(_geometry as ISGPoint, this._angle);
                 return resultLine.Envelope;
@@ -500,8 +500,8 @@ namespace SimpleGraphic.SGElement
             inPolyline.Rotate(_geometry as ISGPoint, this._angle);
 
             inPolyline.ModifyEnvelope(refEnv, newEnv);
-            this._width = SGGeometryMath.CalTowPointDistance(column[0], column[1]);
-            this._height = SGGeometryMath.CalTowPointDistance(column[1], column[2]);
+            this._width = SGGeometryMath.CalTwoPointDistance(column[0], column[1]);
+            this._height = SGGeometryMath.CalTwoPointDistance(column[1], column[2]);
         }
 
         public bool Visible

@@ -80,7 +80,7 @@ namespace SimpleGraphic.SGOperate
             if (m_FeedBackElement == null || m_FeedBackElement.Type != SGElementTypeEnum.elementCircleType)
                 return;
             ISGCircle cs = (ISGCircle)m_FeedBackElement.Geometry;
-            cs.Radius = SGGeometryMath.CalTowPointDistance(cs.Center, snapPoint);
+            cs.Radius = SGGeometryMath.CalTwoPointDistance(cs.Center, snapPoint);
             _sgControl.Refresh();
         }
 
@@ -95,7 +95,7 @@ namespace SimpleGraphic.SGOperate
             if (m_FeedBackElement == null || m_FeedBackElement.Type != SGElementTypeEnum.elementCircleType)
                 return;
             ISGCircle cs = (ISGCircle)m_FeedBackElement.Geometry;
-            cs.Radius = SGGeometryMath.CalTowPointDistance(cs.Center, snapPoint);
+            cs.Radius = SGGeometryMath.CalTwoPointDistance(cs.Center, snapPoint);
             _sgControl.ActiveSheet.InsertElement(m_FeedBackElement);//写入到实体库中
             _sgControl.FeedBackElements.Remove(m_FeedBackElement);
             m_FeedBackElement = null;

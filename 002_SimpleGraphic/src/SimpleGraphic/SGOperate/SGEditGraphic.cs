@@ -49,7 +49,7 @@ namespace SimpleGraphic.SGOperate
 
             ISGEnvelope locateEnvelope = snapPoint.Envelope;
             if (locateEnvelope.Width == 0 && locateEnvelope.Height == 0)
-                locateEnvelope.Expend(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
+                locateEnvelope.Expand(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
 
             ISGElementCollection theSelectElements = _sgControl.ActiveSheet.SelectContainer;
 
@@ -456,7 +456,7 @@ namespace SimpleGraphic.SGOperate
             {
                 ISGEnvelope locateEnvelope = snapPoint.Envelope;
                 if (locateEnvelope.Width == 0 && locateEnvelope.Height == 0)
-                    locateEnvelope.Expend(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
+                    locateEnvelope.Expand(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
                 ISGElementCollection theSelectElements = _sgControl.ActiveSheet.SelectContainer;
                 for (int i = 0; i < theSelectElements.Count; i++)
                 {

@@ -63,7 +63,7 @@ namespace SimpleGraphic.SGOperate
                 _sgControl.SetEdit(m_tempElements[0]);
         }
         #endregion
-        #region ISGOperatestudio
+        #region ISGOperate
         /// <summary>
         /// 用户鼠标按下事件
         /// </summary>
@@ -98,7 +98,7 @@ namespace SimpleGraphic.SGOperate
                 menuStrip.Items.Clear();
                 ToolStripItem item = null;
                 ISGEnvelope evn = snapPoint.Envelope;
-                evn.Expend(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
+                evn.Expand(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
                 if (evn.IsIntersect(m_tempElements[0].Geometry))
                 {
                     item = menuStrip.Items.Add("增加节点");
@@ -125,7 +125,7 @@ namespace SimpleGraphic.SGOperate
         {
             ISGPointCollection points = m_tempElements[0].Geometry as ISGPointCollection;
             ISGEnvelope evn = m_endPoint.Envelope;
-            evn.Expend(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
+            evn.Expand(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
             ISGPolyline poly = new SGPolyline();
             ISGPointCollection pointSegment = poly as ISGPointCollection;
             for (int i = 1; i < points.Count; i++)
@@ -152,7 +152,7 @@ namespace SimpleGraphic.SGOperate
         {
             ISGPointCollection points = (ISGPointCollection)m_tempElements[0].Geometry;
             ISGEnvelope evn = m_endPoint.Envelope;
-            evn.Expend(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
+            evn.Expand(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
             if (points.Count < 3)
                 return;
             for (int i = 0; i < points.Count; i++)
@@ -191,7 +191,7 @@ namespace SimpleGraphic.SGOperate
                     }
                 }
                 ISGEnvelope evn = snapPoint.Envelope;
-                evn.Expend(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
+                evn.Expand(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
                 if (evn.IsIntersect(m_tempElements[0].Geometry))
                 {
                     _cursor = Cursors.NoMove2D;

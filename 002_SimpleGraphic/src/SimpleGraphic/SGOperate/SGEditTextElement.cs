@@ -143,7 +143,7 @@ namespace SimpleGraphic.SGOperate
             if (_textElement == null || _textElement.Locked)
                 return;
             ISGEnvelope evn = _textElement.Geometry.Envelope;
-            evn.Expend(_textElement.Width / 2d, _textElement.Height / 2d, false);
+            evn.Expand(_textElement.Width / 2d, _textElement.Height / 2d, false);
             Rectangle rect = _sgControl.Display.EnvelopeToRectangle(evn);
             Graphics graph = null;
             if (graph == null)
@@ -217,7 +217,7 @@ namespace SimpleGraphic.SGOperate
                 case 38:  //向上
                     int width, height;
                     ISGEnvelope evn = _textElement.Geometry.Envelope;
-                    evn.Expend(_textElement.Width / 2d, _textElement.Height / 2d, false);
+                    evn.Expand(_textElement.Width / 2d, _textElement.Height / 2d, false);
                     Rectangle rect = _sgControl.Display.EnvelopeToRectangle(evn);
                     Graphics LabelTestGraphics = null;
                     if (LabelTestGraphics == null)
@@ -246,7 +246,7 @@ namespace SimpleGraphic.SGOperate
                     break;
                 case 40:  //向下
                     ISGEnvelope evn1 = _textElement.Geometry.Envelope;
-                    evn1.Expend(_textElement.Width / 2d, _textElement.Height / 2d, false);
+                    evn1.Expand(_textElement.Width / 2d, _textElement.Height / 2d, false);
                     Rectangle rect1 = _sgControl.Display.EnvelopeToRectangle(evn1);
                     Graphics LabelTestGraphics1 = null;
                     if (LabelTestGraphics1 == null)

@@ -79,7 +79,7 @@ namespace  SimpleGraphic.SGOperate
 			//判断鼠标点是否在选中的图元内
 
 			ISGEnvelope env = snapPoint.Envelope;
-			env.Expend(SGConstData.MIN_DISTANCE ,SGConstData.MIN_DISTANCE,false );
+			env.Expand(SGConstData.MIN_DISTANCE ,SGConstData.MIN_DISTANCE,false );
 
 			for (int i = 0; i < m_tempElements.Count; i++)
 			{
@@ -105,7 +105,7 @@ namespace  SimpleGraphic.SGOperate
 			{
 				//判断鼠标点是否在选中的图元内												
 				ISGEnvelope env = snapPoint.Envelope;
-				env.Expend(SGConstData.MIN_DISTANCE ,SGConstData.MIN_DISTANCE,false );
+				env.Expand(SGConstData.MIN_DISTANCE ,SGConstData.MIN_DISTANCE,false );
 
 				for (int i = 0; i < m_tempElements.Count; i++)
 				{

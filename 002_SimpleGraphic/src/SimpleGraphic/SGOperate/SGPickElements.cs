@@ -66,10 +66,10 @@ namespace SimpleGraphic.SGOperate
                 return;
             if (this.m_FeedBackElement.Geometry.Type != SGGeometryTypeEnum.geometryPolylineType)
                 return;
-            ISGEnvelope intersecEnv = this.m_FeedBackElement.Envelope;
-            if ((intersecEnv.Width == 0.00) && (intersecEnv.Height == 0.00))
-                intersecEnv.Expend(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
-            bool startEndDistance = SGGeometryMath.CalTowPointDistance(this.m_startPoint, snapPoint) < SGConstData.MIN_GRAPHIC_DISTANCE;
+            ISGEnvelope intersectEnv = this.m_FeedBackElement.Envelope;
+            if ((intersectEnv.Width == 0.00) && (intersectEnv.Height == 0.00))
+                intersectEnv.Expand(SGConstData.MIN_DISTANCE, SGConstData.MIN_DISTANCE, false);
+            bool startEndDistance = SGGeometryMath.CalTwoPointDistance(this.m_startPoint, snapPoint) < SGConstData.MIN_GRAPHIC_DISTANCE;
             bool canContinue = true;
             for (int i = this._sgControl.ActiveSheet.Elements.Count - 1; i >= 0; i--)
             {
@@ -82,7 +82,7 @@ namespace SimpleGraphic.SGOperate
                 {
                     continue;
                 }
-                if (ele.IsIntersect(intersecEnv))
+                if (ele.IsIntersect(intersectEnv))
                 {
                     if (canContinue)
                     {

@@ -79,8 +79,8 @@ namespace SimpleGraphic.SGOperate
             if (m_endPoint == null)
                 return;
 
-            double angle = SGGeometryMath.CalAngleFromTowPoint(m_rotateCenterPoint, m_startPoint);
-            double angle2 = SGGeometryMath.CalAngleFromTowPoint(m_rotateCenterPoint, m_endPoint);
+            double angle = SGGeometryMath.CalAngleFromTwoPoint(m_rotateCenterPoint, m_startPoint);
+            double angle2 = SGGeometryMath.CalAngleFromTwoPoint(m_rotateCenterPoint, m_endPoint);
 
             m_FeedBackElement.Rotate(m_rotateCenterPoint, (angle2 - angle));
 

@@ -120,11 +120,11 @@ namespace SimpleGraphic.SGOperate
             m_points.AddPoint(-1, m_startPoint);
             m_points.AddPoint(-1, m_endPoint);
 
-            ISGEnvelope envolope = SGGeometryMath.CalEnvelope(m_points);
+            ISGEnvelope envelope = SGGeometryMath.CalEnvelope(m_points);
             //没有拖出范围（只是点击）时不改变显示范围
-            if (envolope.Width > SGConstData.MIN_GRAPHIC_DISTANCE && envolope.Height > SGConstData.MIN_GRAPHIC_DISTANCE)
+            if (envelope.Width > SGConstData.MIN_GRAPHIC_DISTANCE && envelope.Height > SGConstData.MIN_GRAPHIC_DISTANCE)
             {
-                _sgControl.ActiveSheet.Extent.PutCoords(envolope.XMax, envolope.YMax, envolope.XMin, envolope.YMin);
+                _sgControl.ActiveSheet.Extent.PutCoords(envelope.XMax, envelope.YMax, envelope.XMin, envelope.YMin);
             }
 
             _sgControl.FeedBackElements.Clear();

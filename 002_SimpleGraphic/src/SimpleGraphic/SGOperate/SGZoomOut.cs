@@ -85,7 +85,7 @@ namespace SimpleGraphic.SGOperate
             ISGEnvelope env = SGGeometryMath.CalEnvelope(ptCol);
 
 
-            _sgControl.ActiveSheet.Extent.Expend(_sgControl.ActiveSheet.Extent.XMax - env.XMax,
+            _sgControl.ActiveSheet.Extent.Expand(_sgControl.ActiveSheet.Extent.XMax - env.XMax,
                 _sgControl.ActiveSheet.Extent.YMax - env.YMax, false);
 
             _sgControl.FeedBackElements.Clear();

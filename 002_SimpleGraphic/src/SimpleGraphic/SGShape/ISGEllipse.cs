@@ -27,7 +27,7 @@ namespace SimpleGraphic.SGShape
         ISGPoint FocusPointB { get;}
         bool InEllipse(ISGPoint point);
         ISGPolygon Rectangle { get;}
-        ISGEnvelope OranEnvelope { get;}
+        ISGEnvelope OriginalEnvelope { get;}
         ISGPoint QueryPoint(double angle);
         ISGPolyline ToPolyline();
     }

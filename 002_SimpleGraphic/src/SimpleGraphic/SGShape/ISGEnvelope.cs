@@ -23,7 +23,7 @@ namespace SimpleGraphic.SGShape
         double Width { get;}
         double Height { get;}
         ISGPoint CenterAt();
-        bool Expend(double dx, double dy, bool asRatio);
+        bool Expand(double dx, double dy, bool asRatio);
         bool PutCoords(double xMax, double yMax, double xMin, double yMin);
         
         ISGPolyline ToPolyline();

@@ -70,7 +70,7 @@ namespace SimpleGraphic.SGShape
             get
             {
                 ISGEnvelope env = this._center.Envelope;
-                env.Expend(this._radius, this._radius, false);
+                env.Expand(this._radius, this._radius, false);
                 return env;
             }
         }
@@ -91,7 +91,7 @@ namespace SimpleGraphic.SGShape
             }
             else
             {
-                if (SGGeometryMath.CalTowPointDistance(this._center, point) <= this._radius + distant)
+                if (SGGeometryMath.CalTwoPointDistance(this._center, point) <= this._radius + distant)
                 {
                     ISGPointCollection points = SGGeometryMath.CalCircleWithLineInsertPoints(this._center, this._radius, this._center, point);
                     if (points.Count > 0)
@@ -156,7 +156,7 @@ namespace SimpleGraphic.SGShape
 
         public bool InCircle(ISGPoint point)
         {
-            if (SGGeometryMath.CalTowPointDistance(point, this._center) < this._radius)
+            if (SGGeometryMath.CalTwoPointDistance(point, this._center) < this._radius)
             {
                 return true;
             }
@@ -179,7 +179,7 @@ namespace SimpleGraphic.SGShape
                     return geometry.IsIntersect(this);
                 case SGGeometryTypeEnum.geometryCircleType:
                     ISGCircle circle1 = (ISGCircle)geometry;
-                    if (SGGeometryMath.CalTowPointDistance(circle1.Center, this._center) <= circle1.Radius + this._radius)
+                    if (SGGeometryMath.CalTwoPointDistance(circle1.Center, this._center) <= circle1.Radius + this._radius)
                     {
                         return true;
                     }

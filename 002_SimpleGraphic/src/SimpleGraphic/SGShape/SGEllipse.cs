@@ -77,7 +77,7 @@ namespace SimpleGraphic.SGShape
 				return point;
 			//求出离point垂线最近点（交点计算自己转到椭圆的坐标系）
 			ISGPointCollection iPointCollection = SGGeometryMath.CalEllipseWithLineInsertPoints(this,point,_center);
-			if(iPointCollection == null || iPointCollection.Count ==0 || SGGeometryMath.CalTowPointDistance(point,iPointCollection[0]) > distant)
+			if(iPointCollection == null || iPointCollection.Count ==0 || SGGeometryMath.CalTwoPointDistance(point,iPointCollection[0]) > distant)
 				return null;
 			return iPointCollection[0];
 		}
@@ -190,7 +190,7 @@ namespace SimpleGraphic.SGShape
 		}
 		public bool InEllipse(ISGPoint point)
 		{
-			if (SGGeometryMath.CalTowPointDistance(point,FocusPointA) + SGGeometryMath.CalTowPointDistance(point,FocusPointB)<= 2*LongRadius)
+			if (SGGeometryMath.CalTwoPointDistance(point,FocusPointA) + SGGeometryMath.CalTwoPointDistance(point,FocusPointB)<= 2*LongRadius)
 				return true;
 			else
 				return false;
@@ -210,9 +210,9 @@ namespace SimpleGraphic.SGShape
 				case   SGGeometryTypeEnum.geometryCircleType :
 				{
 					ISGCircle c = (ISGCircle)geometry;					
-					return ( SGGeometryMath.CalTowPointDistance(c.Center,_center) <= c.Radius + LongRadius 
-						&& SGGeometryMath.CalTowPointDistance(c.Center,this.FocusPointA) + 
-						SGGeometryMath.CalTowPointDistance(c.Center,this.FocusPointB)< 2 *this.LongRadius + 2*c.Radius
+					return ( SGGeometryMath.CalTwoPointDistance(c.Center,_center) <= c.Radius + LongRadius 
+						&& SGGeometryMath.CalTwoPointDistance(c.Center,this.FocusPointA) + 
+						SGGeometryMath.CalTwoPointDistance(c.Center,this.FocusPointB)< 2 *this.LongRadius + 2*c.Radius
 						&& this.Rectangle.IsIntersect(geometry)
 						);
 
@@ -220,11 +220,11 @@ namespace SimpleGraphic.SGShape
 				case   SGGeometryTypeEnum.geometryEllipseType :
 				{
 					ISGEllipse ellipse = (ISGEllipse)geometry;
-					return ( SGGeometryMath.CalTowPointDistance(ellipse.Center,_center)<= ellipse.LongRadius + this.LongRadius
-						&& SGGeometryMath.CalTowPointDistance(ellipse.Center,this.FocusPointA) +
-						SGGeometryMath.CalTowPointDistance(ellipse.Center,this.FocusPointB) + 
-						SGGeometryMath.CalTowPointDistance(this.Center,ellipse.FocusPointA) +
-						SGGeometryMath.CalTowPointDistance(this.Center,ellipse.FocusPointB) <  2 * this.LongRadius + 2*ellipse.LongRadius
+					return ( SGGeometryMath.CalTwoPointDistance(ellipse.Center,_center)<= ellipse.LongRadius + this.LongRadius
+						&& SGGeometryMath.CalTwoPointDistance(ellipse.Center,this.FocusPointA) +
+						SGGeometryMath.CalTwoPointDistance(ellipse.Center,this.FocusPointB) + 
+						SGGeometryMath.CalTwoPointDistance(this.Center,ellipse.FocusPointA) +
+						SGGeometryMath.CalTwoPointDistance(this.Center,ellipse.FocusPointB) <  2 * this.LongRadius + 2*ellipse.LongRadius
 						&&this.Rectangle.IsIntersect(ellipse.Rectangle)
 						);
 				}
@@ -280,13 +280,13 @@ namespace SimpleGraphic.SGShape
 		{
 			get
 			{
-				ISGPolygon p =OranEnvelope.ToPolygon();
+				ISGPolygon p =OriginalEnvelope.ToPolygon();
 				p.Rotate(_center,_angle);
 				return p;
 			}
 		}
 
-		public ISGEnvelope OranEnvelope
+		public ISGEnvelope OriginalEnvelope
 		{
 			get
 			{

@@ -40,7 +40,7 @@ namespace SimpleGraphic.SGShape
 			center.PutCoords(XMin + (XMax-XMin)/2,YMin + (YMax - YMin)/2);
 			return center;	
 		}
-		public bool Expend(double dx ,double dy,bool asRatio)
+		public bool Expand(double dx ,double dy,bool asRatio)
 		{
 			if(asRatio)
 			{
@@ -132,12 +132,12 @@ namespace SimpleGraphic.SGShape
 			p.AddPoints(0 ,SGGeometryMath.EnvelopeToPoints(this));
 			return (ISGPolygon)p;
 		}
-		public void Union(ISGEnvelope evelope)
+		public void Union(ISGEnvelope envelope)
 		{
-			XMax = evelope.XMax>XMax?evelope.XMax:XMax;
-			XMin = evelope.XMin<XMin?evelope.XMin:XMin;
-			YMax = evelope.YMax>YMax?evelope.YMax:YMax;
-			YMin = evelope.YMin<YMin?evelope.YMin:YMin;
+			XMax = envelope.XMax>XMax?envelope.XMax:XMax;
+			XMin = envelope.XMin<XMin?envelope.XMin:XMin;
+			YMax = envelope.YMax>YMax?envelope.YMax:YMax;
+			YMin = envelope.YMin<YMin?envelope.YMin:YMin;
 
 		}
 		#endregion
@@ -282,7 +282,7 @@ namespace SimpleGraphic.SGShape
 					ISGPolygon pg = (ISGPolygon)geometry;
 					if(pg.InPolygon(center))
 						return true;
-					return SGGeometryMath.CheckTowPolylineIsIntersect((ISGPointCollection)geometry,this.ToPoints());
+					return SGGeometryMath.CheckTwoPolylineIsIntersect((ISGPointCollection)geometry,this.ToPoints());
 				}
 
 				case  SGGeometryTypeEnum.geometryPolylineType :
@@ -293,7 +293,7 @@ namespace SimpleGraphic.SGShape
 						if(InEnvelope(pc[i]))
 							return true;
 					}
-					return SGGeometryMath.CheckTowPolylineIsIntersect(pc,this.ToPoints());
+					return SGGeometryMath.CheckTwoPolylineIsIntersect(pc,this.ToPoints());
 				}
 
 			}

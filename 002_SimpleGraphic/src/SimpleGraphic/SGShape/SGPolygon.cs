@@ -125,11 +125,11 @@ namespace SimpleGraphic.SGShape
 
 		public bool LoadFromXml(XmlNode node)
 		{
-			XmlNodeList _node = node.ChildNodes;
-			for (int i = 0; i < _node.Count; i++)
+			XmlNodeList childNodes = node.ChildNodes;
+			for (int i = 0; i < childNodes.Count; i++)
 			{
 				ISGPoint point = new SGPoint();
-				point.LoadFromXml(_node[i]);
+				point.LoadFromXml(childNodes[i]);
 				AddPoint(-1, point);
 			}return true;
 		}
@@ -205,12 +205,12 @@ namespace SimpleGraphic.SGShape
 			int ii=0;
 			for (int i =1;i<Count;i++)
 			{
-				if (SGGeometryMath.CalTowLineInsertPoint(point,tempPoint,this[i-1],this[i])!=null)
+				if (SGGeometryMath.CalTwoLineInsertPoint(point,tempPoint,this[i-1],this[i])!=null)
 				{
 					ii++;
 				}
 			}
-			if (SGGeometryMath.CalTowLineInsertPoint(point ,tempPoint,this[0],this[Count-1])!=null)
+			if (SGGeometryMath.CalTwoLineInsertPoint(point ,tempPoint,this[0],this[Count-1])!=null)
 				ii++;
 			if (ii%2==0)
 				return false;

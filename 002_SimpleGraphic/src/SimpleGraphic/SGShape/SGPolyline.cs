@@ -30,7 +30,7 @@ namespace SimpleGraphic.SGShape
                 double currentL = distance;
                 for (int i = 1; i < Count; i++)
                 {
-                    double tL = SGGeometryMath.CalTowPointDistance(this[i - 1], this[i]);
+                    double tL = SGGeometryMath.CalTwoPointDistance(this[i - 1], this[i]);
                     currentL = currentL - tL;
                     if (currentL < 0)
                     {
@@ -43,7 +43,7 @@ namespace SimpleGraphic.SGShape
                 double currentL = -distance;
                 for (int i = Count - 2; i >= 0; i--)
                 {
-                    double tL = SGGeometryMath.CalTowPointDistance(this[i], this[i + 1]);
+                    double tL = SGGeometryMath.CalTwoPointDistance(this[i], this[i + 1]);
                     currentL = currentL - tL;
                     if (currentL < 0)
                     {
@@ -91,7 +91,7 @@ namespace SimpleGraphic.SGShape
 
             for (int i = 1; i < Count; i++)
             {
-                tLength = tLength - SGGeometryMath.CalTowPointDistance(this[i - 1], this[i]);
+                tLength = tLength - SGGeometryMath.CalTwoPointDistance(this[i - 1], this[i]);
                 if (tLength <= 0)
                 {
                     ISGPointCollection outPoints = new SGPolyline();
@@ -110,7 +110,7 @@ namespace SimpleGraphic.SGShape
         {
             get
             {
-                return SGGeometryMath.CalAngleFromTowPoint(this[0], this[1]);
+                return SGGeometryMath.CalAngleFromTwoPoint(this[0], this[1]);
             }
         }
 
@@ -232,7 +232,7 @@ namespace SimpleGraphic.SGShape
                     }
                     return false;
                 case SGGeometryTypeEnum.geometryPolylineType:
-                    return SGGeometryMath.CheckTowPolylineIsIntersect((ISGPointCollection)geometry, this);
+                    return SGGeometryMath.CheckTwoPolylineIsIntersect((ISGPointCollection)geometry, this);
                 default:
                     return geometry.IsIntersect(this);
             }

@@ -40,8 +40,8 @@ namespace SimpleGraphic.SGUtil
                 string key = value.Name;
                 string val = value.Value;
 
-                SGKeyValue kodValue = new SGKeyValue(key, val);
-                Add(kodValue);
+                SGKeyValue keyValue = new SGKeyValue(key, val);
+                Add(keyValue);
             }
             return true;
         }
@@ -151,10 +151,10 @@ namespace SimpleGraphic.SGUtil
             {
                 for (int i = 0; i < list.Count; i++)
                 {
-                    SGKeyValue values0 = list[i];
-                    if (values0.Key == key)
+                    SGKeyValue keyValue = list[i];
+                    if (keyValue.Key == key)
                     {
-                        return values0;
+                        return keyValue;
                     }
                 }
                 return null;

@@ -73,7 +73,7 @@ namespace SimpleGraphic.SGUtil
 			ISGElement ele = elements[0];
 			for (int i = 0; i < elements.Count; i++)
 			{
-				tmp = SGGeometryMath.CalTowPointDistance(elements[i].Center,element.Center);
+				tmp = SGGeometryMath.CalTwoPointDistance(elements[i].Center,element.Center);
 				if(tmp>dis)
 				{
 					dis = tmp;

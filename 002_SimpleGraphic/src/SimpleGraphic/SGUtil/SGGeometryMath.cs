@@ -70,13 +70,13 @@ namespace SimpleGraphic.SGUtil
         /// <param name="firstPolylinePoints">第一条path</param>
         /// <param name="secondPolylinePoints">第二条path</param>
         /// <returns></returns>
-        public static bool CheckTowPolylineIsIntersect(ISGPointCollection firstPolylinePoints, ISGPointCollection secondPolylinePoints)
+        public static bool CheckTwoPolylineIsIntersect(ISGPointCollection firstPolylinePoints, ISGPointCollection secondPolylinePoints)
         {
             for (int i = 0; i < firstPolylinePoints.Count - 1; i++)
             {
                 for (int j = 0; j < secondPolylinePoints.Count - 1; j++)
                 {
-                    if (SGGeometryMath.CalTowLineInsertPoint(firstPolylinePoints[i], firstPolylinePoints[i + 1], secondPolylinePoints[j], secondPolylinePoints[j + 1]) != null)
+                    if (SGGeometryMath.CalTwoLineInsertPoint(firstPolylinePoints[i], firstPolylinePoints[i + 1], secondPolylinePoints[j], secondPolylinePoints[j + 1]) != null)
                     {
                         return true;
                     }
@@ -91,7 +91,7 @@ namespace SimpleGraphic.SGUtil
         /// <param name="point1"></param>
         /// <param name="point2"></param>
         /// <returns>返回点1与点2的距离。</returns>
-        public static double CalTowPointDistance(ISGPoint point1, ISGPoint point2)
+        public static double CalTwoPointDistance(ISGPoint point1, ISGPoint point2)
         {
             return Math.Sqrt(Math.Pow(point1.X - point2.X, 2) + Math.Pow(point1.Y - point2.Y, 2));
         }
@@ -102,7 +102,7 @@ namespace SimpleGraphic.SGUtil
         /// <param name="point1"></param>
         /// <param name="point2"></param>
         /// <returns>返回点1与点2的距离。</returns>
-        public static double CalTowPointDistance(System.Drawing.Point point1, System.Drawing.Point point2)
+        public static double CalTwoPointDistance(System.Drawing.Point point1, System.Drawing.Point point2)
         {
             return Math.Sqrt(Math.Pow(point1.X - point2.X, 2) + Math.Pow(point1.Y - point2.Y, 2));
         }
@@ -119,7 +119,7 @@ namespace SimpleGraphic.SGUtil
         {
             
             if(length==0)
-                length = CalTowPointDistance(point1, point2);
+                length = CalTwoPointDistance(point1, point2);
             ISGPoint point = new SGPoint();
             point.X = point1.X + (point2.X - point1.X) * distance / length;
             point.Y = point1.Y + (point2.Y - point1.Y) * distance / length;
@@ -177,21 +177,21 @@ namespace SimpleGraphic.SGUtil
         public static ISGPoint CalLineAndPointMinDistancePoint(ISGPoint linePoint1, ISGPoint linePoint2, ISGPoint point, double dLimitDistance)
         {
             double x;
-            ISGPoint mimPoint;
-            double minDistance = CalLineAndPointMinDistance(linePoint1, linePoint2, point, out x, out mimPoint);
+            ISGPoint minPoint;
+            double minDistance = CalLineAndPointMinDistance(linePoint1, linePoint2, point, out x, out minPoint);
 
             if (minDistance > dLimitDistance)
             {
                 return null;
             }
 
-            if (mimPoint == null)
+            if (minPoint == null)
             {
                 return SearchPointForLineByDistance(linePoint1, linePoint2, 0, x);
             }
             else
             {
-                return mimPoint;
+                return minPoint;
             }
         }
 
@@ -206,9 +206,9 @@ namespace SimpleGraphic.SGUtil
         /// <returns>返回点到线的最小距离。</returns>
         public static double CalLineAndPointMinDistance(ISGPoint linePoint1, ISGPoint linePoint2, ISGPoint point, out double x, out ISGPoint minPoint)
         {
-            double dPoint1Distance = CalTowPointDistance(linePoint1, point);
-            double dLineDistance = CalTowPointDistance(linePoint1, linePoint2);
-            double dPoint2Distance = CalTowPointDistance(linePoint2, point);
+            double dPoint1Distance = CalTwoPointDistance(linePoint1, point);
+            double dLineDistance = CalTwoPointDistance(linePoint1, linePoint2);
+            double dPoint2Distance = CalTwoPointDistance(linePoint2, point);
             x = (Math.Pow(dLineDistance, 2) - Math.Pow(dPoint2Distance, 2) + Math.Pow(dPoint1Distance, 2)) / (2 * dLineDistance);
             if (x < 0 || x > dLineDistance || dLineDistance == 0)
             {
@@ -238,11 +238,11 @@ namespace SimpleGraphic.SGUtil
         /// <param name="line2Point1">线2的端点。</param>
         /// <param name="line2Point2">线2的另外一个端点。</param>
         /// <returns>返回线交点，如果没有相交返回null。</returns>
-        public static ISGPoint CalTowLineInsertPoint(ISGPoint line1Point1, ISGPoint line1Point2, ISGPoint line2Point1, ISGPoint line2Point2)
+        public static ISGPoint CalTwoLineInsertPoint(ISGPoint line1Point1, ISGPoint line1Point2, ISGPoint line2Point1, ISGPoint line2Point2)
         {
             if (Math.Abs(line1Point1.X - line1Point2.X) < SGConstData.MIN_GRAPHIC_DISTANCE && Math.Abs(line1Point1.Y - line1Point2.Y) < SGConstData.MIN_GRAPHIC_DISTANCE && Math.Abs(line2Point1.X - line2Point2.X) < SGConstData.MIN_GRAPHIC_DISTANCE && Math.Abs(line2Point1.Y - line2Point2.Y) < SGConstData.MIN_GRAPHIC_DISTANCE)
             {
-                return CalTowPointInterset(line1Point1, line2Point1);
+                return CalTwoPointIntersect(line1Point1, line2Point1);
             }
             else if (Math.Abs(line1Point1.X - line1Point2.X) < SGConstData.MIN_GRAPHIC_DISTANCE && Math.Abs(line1Point1.Y - line1Point2.Y) < SGConstData.MIN_GRAPHIC_DISTANCE)
             {
@@ -298,7 +298,7 @@ namespace SimpleGraphic.SGUtil
         /// <param name="point1"></param>
         /// <param name="point2"></param>
         /// <returns></returns>
-        public static ISGPoint CalTowPointInterset(ISGPoint point1, ISGPoint point2)
+        public static ISGPoint CalTwoPointIntersect(ISGPoint point1, ISGPoint point2)
         {
             if (Math.Abs(point1.X - point2.X) < SGConstData.MIN_GRAPHIC_DISTANCE && Math.Abs(point1.Y - point2.Y) < SGConstData.MIN_GRAPHIC_DISTANCE)
             {
@@ -317,7 +317,7 @@ namespace SimpleGraphic.SGUtil
         /// <returns>如果给出的点在给出的线上返回true如果不在返回false。</returns>
         public static bool CheckPointInLine(ISGPoint fromPoint, ISGPoint toPoint, ISGPoint point)
         {
-            if (Math.Abs(CalTowPointDistance(fromPoint,point) +CalTowPointDistance(toPoint,point)-CalTowPointDistance(fromPoint,toPoint))  < SGConstData.MIN_GRAPHIC_DISTANCE)
+            if (Math.Abs(CalTwoPointDistance(fromPoint,point) +CalTwoPointDistance(toPoint,point)-CalTwoPointDistance(fromPoint,toPoint))  < SGConstData.MIN_GRAPHIC_DISTANCE)
             {
                 return true;
             }
@@ -334,7 +334,7 @@ namespace SimpleGraphic.SGUtil
             double length = 0;
             for (int i = 1; i < points.Count; i++)
             {
-                length += SGGeometryMath.CalTowPointDistance(points[i - 1], points[i]);
+                length += SGGeometryMath.CalTwoPointDistance(points[i - 1], points[i]);
             }
             return length;
         }
@@ -404,7 +404,7 @@ namespace SimpleGraphic.SGUtil
         /// <param name="point1">第1点。</param>
         /// <param name="point2">第2点。</param>
         /// <returns>弧度。</returns>
-        public static double CalAngleFromTowPoint(ISGPoint point1, ISGPoint point2)
+        public static double CalAngleFromTwoPoint(ISGPoint point1, ISGPoint point2)
         {
             if (Math.Abs(point2.X - point1.X) < 0.001)
             {
@@ -426,9 +426,9 @@ namespace SimpleGraphic.SGUtil
 
             if (point2.X - point1.X < 0)
             {
-                return Math.PI - Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTowPointDistance(point1, point2));
+                return Math.PI - Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTwoPointDistance(point1, point2));
             }
-            return Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTowPointDistance(point1, point2));
+            return Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTwoPointDistance(point1, point2));
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace SimpleGraphic.SGUtil
         /// <param name="point1">第1点。</param>
         /// <param name="point2">第2点。</param>
         /// <returns>弧度。</returns>
-        public static double CalAngleFromTowPoint(System.Drawing.Point point1, System.Drawing.Point point2)
+        public static double CalAngleFromTwoPoint(System.Drawing.Point point1, System.Drawing.Point point2)
         {
             if (Math.Abs(point2.X - point1.X) < 0.001)
             {
@@ -459,9 +459,9 @@ namespace SimpleGraphic.SGUtil
 
             if (point2.X - point1.X < 0)
             {
-                return Math.PI - Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTowPointDistance(point1, point2));
+                return Math.PI - Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTwoPointDistance(point1, point2));
             }
-            return Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTowPointDistance(point1, point2));
+            return Math.Asin((point2.Y - point1.Y) / SGGeometryMath.CalTwoPointDistance(point1, point2));
         }
         /// <summary>
         /// 计算一个圆和一条线的交点。

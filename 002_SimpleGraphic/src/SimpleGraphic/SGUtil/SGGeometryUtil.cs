@@ -19,7 +19,7 @@ namespace SimpleGraphic.SGUtil
         /// </summary>
         /// <param name="node"></param>
         /// <returns></returns>
-        public static ISGGeometry LoadGeoemtryForElement(XmlNode node)
+        public static ISGGeometry LoadGeometryForElement(XmlNode node)
         {
             string outType= node.Attributes.GetNamedItem("TYPE").Value;
             SGGeometryTypeEnum type = (SGGeometryTypeEnum)Enum.Parse(typeof(SGGeometryTypeEnum), outType);
