@@ -71,11 +71,11 @@ namespace SimpleGraphic
 
                 //行数向上取整，最后一行不满时也要留出整行的高度
                 int columns = size.Width / (_graphicWidth + _graphicWidthDistance);
-                int tempNum = (m_sgControl.SheetList.Count + columns - 1) / columns * (_graphicHeight + _graphicHeightDistance + _textHeight);
+                int contentHeight = (m_sgControl.SheetList.Count + columns - 1) / columns * (_graphicHeight + _graphicHeightDistance + _textHeight);
 
-                if (tempNum > size.Height) 
+                if (contentHeight > size.Height) 
                 {
-                    size.Height = tempNum + _graphicHeightDistance;
+                    size.Height = contentHeight + _graphicHeightDistance;
                 }
 
                 this.Size = size;
@@ -128,10 +128,10 @@ namespace SimpleGraphic
                 e.Graphics.DrawRectangle( Pens.Blue , rect );
 
                 
-                SolidBrush dot = new SolidBrush( Color.Black);
+                SolidBrush textBrush = new SolidBrush( Color.Black);
 
-                e.Graphics .DrawString (m_sgControl.SheetList[i].Name , Font , dot , rect);
-                dot.Dispose();
+                e.Graphics .DrawString (m_sgControl.SheetList[i].Name , Font , textBrush , rect);
+                textBrush.Dispose();
 
                 //当前选定图幅
                 if ( i == _selectIndex ) 

@@ -96,8 +96,7 @@ namespace SimpleGraphic.SGCore
 
 		public Rectangle CreateClientRect(int x, int y, int width, int height)
 		{
-			Rectangle rect=new Rectangle(x,y,width,height);
-			return rect;
+			return new Rectangle(x,y,width,height);
 		}
 
 		public virtual Rectangle ClientRect
@@ -342,11 +341,7 @@ namespace SimpleGraphic.SGCore
 
 
 
-            Region[] stringRegions = new Region[1];
-
-
-
-            stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
+            Region[] stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
 
             rectLastSel = stringRegions[0].GetBounds(graphics);
 
@@ -405,11 +400,7 @@ namespace SimpleGraphic.SGCore
 
 
 
-                Region[] stringRegions = new Region[characterRanges.Length];
-
-
-
-                stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
+                Region[] stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
 
                 for (int i = 0; i < stringRegions.Length; i++)
                 {
@@ -480,11 +471,7 @@ namespace SimpleGraphic.SGCore
 
 
 
-                Region[] stringRegions = new Region[characterRanges.Length];
-
-
-
-                stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
+                Region[] stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
 
                 for (int i = 0; i < stringRegions.Length; i++)
                 {
@@ -552,11 +539,7 @@ namespace SimpleGraphic.SGCore
 
 
 
-                Region[] stringRegions = new Region[characterRanges.Length];
-
-
-
-                stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
+                Region[] stringRegions = graphics.MeasureCharacterRanges(drawText, font.Font, rect, stringFormat);
 
                 for (int i = 0; i < stringRegions.Length; i++)
                 {

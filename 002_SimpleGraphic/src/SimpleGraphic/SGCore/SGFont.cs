@@ -153,11 +153,6 @@ namespace SimpleGraphic.SGCore
             get { return _font.SizeInPoints; }
         }
 
-        float ISGFont.SizeInPoints
-        {
-            get { return _font.SizeInPoints; }
-        }
-
         public bool Strikeout
         {
             get
@@ -245,7 +240,7 @@ namespace SimpleGraphic.SGCore
 
         public string ToXml()
         {
-            string temp =
+            return
                 "<FONT NAME=\"" + SecurityElement.Escape(_font.Name) + "\" " +
                 "SIZE=\"" + _font.Size + "\" " +
                 "BLOD=\"" + _font.Bold + "\" " +
@@ -255,13 +250,12 @@ namespace SimpleGraphic.SGCore
                 "UNIT=\"" + _font.Unit + "\" " +
                 "GDICHARSET=\"" + _font.GdiCharSet + "\" " +
                 "GDIVERTICALFONT=\"" + _font.GdiVerticalFont + "\" />\n";
-            return temp;
         }
 
         public bool LoadFromXml(XmlNode node)
         {
             string name = "";
-            float size = 10f;
+            float size = SGConstData.DEFAULT_FONT_SIZE;
             FontStyle style = FontStyle.Regular;
             GraphicsUnit unit = GraphicsUnit.Display;
             byte gdiCharSet = 0;

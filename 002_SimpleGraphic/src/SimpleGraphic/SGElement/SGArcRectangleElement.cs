@@ -294,7 +294,7 @@ namespace SimpleGraphic.SGElement
         /// <returns></returns>
         public bool HitTest(ISGPoint point)
         {
-            if (Geometry.SnapTest(point, SGConstData.MIN_DISTANCE, 1) == null)
+            if (Geometry.SnapTest(point, SGConstData.MIN_DISTANCE, (int)SGSnapRelEnum.snapRelNode) == null)
             {
                 return false;
             }

@@ -430,7 +430,7 @@ namespace SimpleGraphic.SGElement
         /// </summary>
         public bool HitTest(ISGPoint point)
         {
-            if ( Geometry.SnapTest(point,SGConstData.MIN_DISTANCE,1) == null )
+            if ( Geometry.SnapTest(point,SGConstData.MIN_DISTANCE,(int)SGSnapRelEnum.snapRelNode) == null )
                 return false;
             return true;
 

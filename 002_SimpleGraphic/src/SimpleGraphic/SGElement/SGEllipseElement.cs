@@ -334,7 +334,7 @@ namespace SimpleGraphic.SGElement
         /// <returns>碰撞成功返回true，否则返回false</returns>
         public bool HitTest(ISGPoint point)
         {
-            if (this.Geometry.SnapTest(point, SGConstData.MIN_DISTANCE, 1) != null)
+            if (this.Geometry.SnapTest(point, SGConstData.MIN_DISTANCE, (int)SGSnapRelEnum.snapRelNode) != null)
             {
                 return true;
             }

@@ -331,7 +331,7 @@ namespace SimpleGraphic.SGElement
 
         public bool HitTest(ISGPoint point)
         {
-            if(this.Geometry.SnapTest(point,SGConstData.MIN_DISTANCE,1)!=null)
+            if(this.Geometry.SnapTest(point,SGConstData.MIN_DISTANCE,(int)SGSnapRelEnum.snapRelNode)!=null)
                 return true;
             return false;
         }

@@ -337,7 +337,7 @@ namespace SimpleGraphic.SGElement
 
         public bool HitTest(ISGPoint point)
         {
-            if (this.Geometry.SnapTest(point, SGConstData.MIN_DISTANCE, 1) == null)
+            if (this.Geometry.SnapTest(point, SGConstData.MIN_DISTANCE, (int)SGSnapRelEnum.snapRelNode) == null)
                 return false;
             return true;
         }
@@ -486,22 +486,22 @@ namespace SimpleGraphic.SGElement
             this._geometry.ModifyEnvelope(refEnv, newEnv);
             // modify the width and height
             ISGPolyline inPolyline = new SGPolyline();
-            ISGPointCollection column = inPolyline as ISGPointCollection;
+            ISGPointCollection points = inPolyline as ISGPointCollection;
             ISGPoint p1 = this._geometry as ISGPoint;
             ISGPoint p2 = new SGPoint();
             p2.PutCoords(p1.X - this._width / 2, p1.Y + this._height / 2);
-            column.AddPoint(-1, p2);
+            points.AddPoint(-1, p2);
             p2 = new SGPoint();
             p2.PutCoords(p1.X + this._width / 2, p1.Y + this._height / 2);
-            column.AddPoint(-1, p2);
+            points.AddPoint(-1, p2);
             p2 = new SGPoint();
             p2.PutCoords(p1.X + this._width / 2, p1.Y - this._height / 2);
-            column.AddPoint(-1, p2);
+            points.AddPoint(-1, p2);
             inPolyline.Rotate(_geometry as ISGPoint, this._angle);
 
             inPolyline.ModifyEnvelope(refEnv, newEnv);
-            this._width = SGGeometryMath.CalTwoPointDistance(column[0], column[1]);
-            this._height = SGGeometryMath.CalTwoPointDistance(column[1], column[2]);
+            this._width = SGGeometryMath.CalTwoPointDistance(points[0], points[1]);
+            this._height = SGGeometryMath.CalTwoPointDistance(points[1], points[2]);
         }
 
         public bool Visible

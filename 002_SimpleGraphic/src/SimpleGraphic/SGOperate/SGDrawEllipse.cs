@@ -67,9 +67,9 @@ namespace SimpleGraphic.SGOperate
 			ISGEllipse ellipse =(ISGEllipse)m_FeedBackElement.Geometry;
 			ellipse.XRadius = Math.Abs(snapPoint.X - ellipse.Center.X);
 			ellipse.YRadius = Math.Abs(snapPoint.Y - ellipse.Center.Y);
-			ISGElementCollection pointsForInsert = new SGElementCollection();
-			pointsForInsert.Add(-1,m_FeedBackElement);
-			this._sgControl.ActiveSheet.InsertElement(pointsForInsert);
+			ISGElementCollection elementsForInsert = new SGElementCollection();
+			elementsForInsert.Add(-1,m_FeedBackElement);
+			this._sgControl.ActiveSheet.InsertElement(elementsForInsert);
 			this._sgControl.FeedBackElements.Remove(m_FeedBackElement);
 			m_FeedBackElement = null;
 			this.m_startPoint = null;

@@ -96,7 +96,6 @@ namespace SimpleGraphic.SGOperate
 
             m_endPoint = snapPoint;
 
-            ISGPointCollection tempPoints = new SGPointCollection();
 
             m_tempPointCollection[0] = m_startPoint;
             m_tempPointCollection[1] = m_endPoint;

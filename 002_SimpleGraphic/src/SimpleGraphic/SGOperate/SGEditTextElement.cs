@@ -145,9 +145,7 @@ namespace SimpleGraphic.SGOperate
             ISGEnvelope evn = _textElement.Geometry.Envelope;
             evn.Expand(_textElement.Width / 2d, _textElement.Height / 2d, false);
             Rectangle rect = _sgControl.Display.EnvelopeToRectangle(evn);
-            Graphics graph = null;
-            if (graph == null)
-                graph = ((Control)sender).CreateGraphics();
+            Graphics graph = ((Control)sender).CreateGraphics();
             int index = _sgControl.Display.MeasureString(graph, rect, _textElement.Text, e.X, e.Y, _textElement.Font);
             graph.Dispose();
             if (index == -1)
@@ -206,7 +204,7 @@ namespace SimpleGraphic.SGOperate
                 return;
             switch (e.KeyValue)
             {
-                case 37:  //向左
+                case (int)Keys.Left:  //向左
                     if (m_EditString != "")
                     {
                         m_EditString = m_EditString.Substring(0, m_EditString.Length - 1);
@@ -214,29 +212,27 @@ namespace SimpleGraphic.SGOperate
                     _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
                     _showhot = true;
                     break;
-                case 38:  //向上
+                case (int)Keys.Up:  //向上
                     int width, height;
                     ISGEnvelope evn = _textElement.Geometry.Envelope;
                     evn.Expand(_textElement.Width / 2d, _textElement.Height / 2d, false);
                     Rectangle rect = _sgControl.Display.EnvelopeToRectangle(evn);
-                    Graphics LabelTestGraphics = null;
-                    if (LabelTestGraphics == null)
-                        LabelTestGraphics = ((Control)sender).CreateGraphics();
-                    LabelTestGraphics.MeasureString(m_EditString, _textElement.Font.Font, rect.Size, _textElement.Font.StringFormat, out width, out height);
+                    Graphics measureGraphics = ((Control)sender).CreateGraphics();
+                    measureGraphics.MeasureString(m_EditString, _textElement.Font.Font, rect.Size, _textElement.Font.StringFormat, out width, out height);
                     if (height <= 1)
                     {
-                        LabelTestGraphics.Dispose();
+                        measureGraphics.Dispose();
                         return;
                     }
-                    int index = _sgControl.Display.MeasureString(LabelTestGraphics, rect, m_EditString, _textElement.Font);
-                    LabelTestGraphics.Dispose();
+                    int index = _sgControl.Display.MeasureString(measureGraphics, rect, m_EditString, _textElement.Font);
+                    measureGraphics.Dispose();
                     if (index == -1)
                         return;
                     m_EditString = m_EditString.Substring(0, index + 1);
                     _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
                     _showhot = true;
                     break;
-                case 39:  //向右
+                case (int)Keys.Right:  //向右
                     if (m_EditString != _textElement.Text)
                     {
                         m_EditString = _textElement.Text.Substring(0, m_EditString.Length + 1);
@@ -244,15 +240,13 @@ namespace SimpleGraphic.SGOperate
                     _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
                     _showhot = true;
                     break;
-                case 40:  //向下
+                case (int)Keys.Down:  //向下
                     ISGEnvelope evn1 = _textElement.Geometry.Envelope;
                     evn1.Expand(_textElement.Width / 2d, _textElement.Height / 2d, false);
                     Rectangle rect1 = _sgControl.Display.EnvelopeToRectangle(evn1);
-                    Graphics LabelTestGraphics1 = null;
-                    if (LabelTestGraphics1 == null)
-                        LabelTestGraphics1 = ((Control)sender).CreateGraphics();
-                    int index2 = _sgControl.Display.MeasureString(LabelTestGraphics1, rect1, _textElement.Text, m_EditString, _textElement.Font);
-                    LabelTestGraphics1.Dispose();
+                    Graphics measureGraphics1 = ((Control)sender).CreateGraphics();
+                    int index2 = _sgControl.Display.MeasureString(measureGraphics1, rect1, _textElement.Text, m_EditString, _textElement.Font);
+                    measureGraphics1.Dispose();
                     if (index2 == -1)
                     {
                         m_EditString = _textElement.Text;
@@ -264,7 +258,7 @@ namespace SimpleGraphic.SGOperate
                     _sgControl.DrawTextHot(m_EditString, _textElement.ElementUID, true);
                     _showhot = true;
                     break;
-                case 46: //向右删除
+                case (int)Keys.Delete: //向右删除
                     if (m_EditString == _textElement.Text)
                     {
                         return;
@@ -288,7 +282,7 @@ namespace SimpleGraphic.SGOperate
             if (_textElement == null || _textElement.Locked)
                 return;
             int keyCode = e.KeyValue;
-            if (keyCode == 8)//退格
+            if (keyCode == (int)Keys.Back)//退格
             {
                 if (!(this.m_EditString == ""))
                 {

@@ -39,8 +39,8 @@ namespace SimpleGraphic.SGOperate
             ISGPolyline pl = new SGPolyline();
             this.m_FeedBackElement.Geometry = pl;
             this._sgControl.FeedBackElements.Add(-1, this.m_FeedBackElement);
-            ISGPointCollection column = (ISGPointCollection)pl;
-            column.AddPoint(-1, snapPoint);
+            ISGPointCollection points = (ISGPointCollection)pl;
+            points.AddPoint(-1, snapPoint);
             this.m_startPoint = snapPoint;
         }
 
@@ -52,10 +52,10 @@ namespace SimpleGraphic.SGOperate
                 return;
             this.m_endPoint = snapPoint;
             // calculate the envelop 
-            ISGPointCollection leftColumn = new SGPointCollection();
-            leftColumn.AddPoint(-1, this.m_startPoint);
-            leftColumn.AddPoint(-1, this.m_endPoint);
-            this.m_FeedBackElement.Geometry = SGGeometryMath.CalEnvelope(leftColumn).ToPolyline();
+            ISGPointCollection points = new SGPointCollection();
+            points.AddPoint(-1, this.m_startPoint);
+            points.AddPoint(-1, this.m_endPoint);
+            this.m_FeedBackElement.Geometry = SGGeometryMath.CalEnvelope(points).ToPolyline();
             this._sgControl.Refresh();
         }
 
