@@ -89,12 +89,12 @@ namespace SimpleGraphic.SGElement
 
         public bool LoadFromXml(System.Xml.XmlNode node)
         {
-            XmlNodeList childs = node.ChildNodes;
-            for (int i = 0; i < childs.Count; i++)
+            XmlNodeList childNodes = node.ChildNodes;
+            for (int i = 0; i < childNodes.Count; i++)
             {
-                XmlNode childNode = childs[i];
+                XmlNode childNode = childNodes[i];
 
-                switch (childs[i].Name.ToUpper())
+                switch (childNodes[i].Name.ToUpper())
                 {
                     // 需要处理的几何对象
                     case "GEOMETRY":
@@ -131,7 +131,7 @@ namespace SimpleGraphic.SGElement
                         _selected = Convert.ToBoolean(childNode.InnerText);
                         break;
 
-                    // 标示统ÐÔ
+                    // 标示属性
                     case "LABELATTRIBUTE":
                         _labelAttribute = childNode.InnerText;
                         break;
@@ -224,7 +224,7 @@ namespace SimpleGraphic.SGElement
             sb.Append("</SELECTED>\n");
 
 
-            // 标示统ÐÔ
+            // 标示属性
 
             sb.Append("<LABELATTRIBUTE>");
             sb.Append(SecurityElement.Escape(this._labelAttribute));

@@ -612,17 +612,17 @@ namespace SimpleGraphic.SGElement
 						}
 					case "SVGSURPPORT":
 						{
-							XmlAttributeCollection color = subNode.Attributes;
-							_onfocusin = color["onfocusin"].Value;
-							_onfocuout = color["onfocuout"].Value;
-							_onactivate = color["onactivate"].Value;
-							_onclick = color["onclick"].Value;
-							_onmousedown = color["onmousedown"].Value;
-							_onmouseup = color["onmouseup"].Value;
-							_onmousemove = color["onmousemove"].Value;
-							_onmouseout = color["onmouseout"].Value;
-							_showSupperLink = Convert.ToBoolean(color["ShowSupperLink"].Value);
-							_supperLink = color["SupperLink"].Value;
+							XmlAttributeCollection atts = subNode.Attributes;
+							_onfocusin = atts["onfocusin"].Value;
+							_onfocuout = atts["onfocuout"].Value;
+							_onactivate = atts["onactivate"].Value;
+							_onclick = atts["onclick"].Value;
+							_onmousedown = atts["onmousedown"].Value;
+							_onmouseup = atts["onmouseup"].Value;
+							_onmousemove = atts["onmousemove"].Value;
+							_onmouseout = atts["onmouseout"].Value;
+							_showSupperLink = Convert.ToBoolean(atts["ShowSupperLink"].Value);
+							_supperLink = atts["SupperLink"].Value;
 							break;
 						}
 				}

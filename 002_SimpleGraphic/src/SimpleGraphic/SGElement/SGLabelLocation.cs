@@ -99,8 +99,7 @@ namespace SimpleGraphic.SGElement
         /// <returns>转化结果</returns>
         public string ToXml()
         {
-            string msg = "<SGLABELLOCATION XOFF=\"" + _XOff.ToString() + "\" YOFF=\"" + _YOff.ToString() + "\" LOCATION=\"" + _location.ToString() + "\" />";
-             return msg;
+            return "<SGLABELLOCATION XOFF=\"" + _XOff.ToString() + "\" YOFF=\"" + _YOff.ToString() + "\" LOCATION=\"" + _location.ToString() + "\" />";
         }
 
         #endregion

@@ -544,14 +544,14 @@ namespace SimpleGraphic.SGElement
                 builder.AppendFormat("<a xlink:href=\"{0}\">", SecurityElement.Escape(_supperLink));
             }
             string[] svgStr = new string[8] { SecurityElement.Escape(_onfocusin), SecurityElement.Escape(_onfocuout), SecurityElement.Escape(_onactivate), SecurityElement.Escape(_onclick), SecurityElement.Escape(_onmousedown), SecurityElement.Escape(_onmouseup), SecurityElement.Escape(_onmousemove), SecurityElement.Escape(_onmouseout) };
-            string evenStr = string.Format(" onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"", svgStr);
+            string eventStr = string.Format(" onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"", svgStr);
             Point[] points = SGGeometryUtil.GraphicToClient((ISGPointCollection)_geometry, rect, env);
             string pointstr = "";
             for (int i = 0; i < points.Length; i++)
             {
                 pointstr += points[i].X + "," + points[i].Y + " ";
             }
-            string[] svg = new string[] { pointstr, _color.ToSVG(), _boundWidth.ToString(System.Globalization.CultureInfo.InvariantCulture), _fillColor == null ? "none" : _fillColor.ToSVG(), evenStr};
+            string[] svg = new string[] { pointstr, _color.ToSVG(), _boundWidth.ToString(System.Globalization.CultureInfo.InvariantCulture), _fillColor == null ? "none" : _fillColor.ToSVG(), eventStr};
             builder.AppendFormat("<polygon points=\"{0}\" stroke=\"{1}\" stroke-width=\"{2}\" fill=\"{3}\" {4} />", svg);
             if (this._showSupperLink)
             {

@@ -199,17 +199,17 @@ using SimpleGraphic.SGSVGSurport;
                         break;
                     case "SVGSURPPORT":
                         {
-                            XmlAttributeCollection atLinks = item.Attributes;
-                            _onfocusin = atLinks["onfocusin"].Value;
-                            _onfocuout = atLinks["onfocuout"].Value;
-                            _onactivate = atLinks["onactivate"].Value;
-                            _onclick = atLinks["onclick"].Value;
-                            _onmousedown = atLinks["onmousedown"].Value;
-                            _onmouseup = atLinks["onmouseup"].Value;
-                            _onmousemove = atLinks["onmousemove"].Value;
-                            _onmouseout = atLinks["onmouseout"].Value;
-                            _showSupperLink =Convert.ToBoolean(atLinks["ShowSupperLink"].Value);
-                            _supperLink = atLinks["SupperLink"].Value;
+                            XmlAttributeCollection atts = item.Attributes;
+                            _onfocusin = atts["onfocusin"].Value;
+                            _onfocuout = atts["onfocuout"].Value;
+                            _onactivate = atts["onactivate"].Value;
+                            _onclick = atts["onclick"].Value;
+                            _onmousedown = atts["onmousedown"].Value;
+                            _onmouseup = atts["onmouseup"].Value;
+                            _onmousemove = atts["onmousemove"].Value;
+                            _onmouseout = atts["onmouseout"].Value;
+                            _showSupperLink =Convert.ToBoolean(atts["ShowSupperLink"].Value);
+                            _supperLink = atts["SupperLink"].Value;
                         }
                         break;
                     default:
@@ -559,15 +559,15 @@ using SimpleGraphic.SGSVGSurport;
             {
                 sbd.AppendFormat("<a xlink:href=\"{0}\">",SecurityElement.Escape(_supperLink));
             }
-            string[] atLinks = { SecurityElement.Escape(_onfocusin), SecurityElement.Escape(_onfocuout), SecurityElement.Escape(_onactivate), SecurityElement.Escape(_onclick), SecurityElement.Escape(_onmousedown), SecurityElement.Escape(_onmouseup), SecurityElement.Escape(_onmousemove), SecurityElement.Escape(_onmouseout) };
-            string atLink = string.Format(" onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"", atLinks);
+            string[] events = { SecurityElement.Escape(_onfocusin), SecurityElement.Escape(_onfocuout), SecurityElement.Escape(_onactivate), SecurityElement.Escape(_onclick), SecurityElement.Escape(_onmousedown), SecurityElement.Escape(_onmouseup), SecurityElement.Escape(_onmousemove), SecurityElement.Escape(_onmouseout) };
+            string eventStr = string.Format(" onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"", events);
             Point[] points = SGGeometryUtil.GraphicToClient((ISGPointCollection)this._geometry,rect,env);
             string value = "";
             for (int i = 0; i < points.Length; i++)
             {
                 value += points[i].X + "," + points[i].Y + " ";
             }
-            string[] values = { value,this._color.ToSVG(),this._width.ToString(CultureInfo.InvariantCulture),atLink};
+            string[] values = { value,this._color.ToSVG(),this._width.ToString(CultureInfo.InvariantCulture),eventStr};
             sbd.AppendFormat("<polyline points=\"{0}\" stroke=\"{1}\" stroke-width=\"{2}\" fill=\"none\" {3} />",values);
             if (_showSupperLink)
             {

@@ -592,14 +592,14 @@ namespace SimpleGraphic.SGElement
                     " onfocusin=\"{0}\" onfocuout=\"{1}\" onactivate=\"{2}\" onclick=\"{3}\" onmousedown=\"{4}\" onmouseup=\"{5}\" onmousemove=\"{6}\" onmouseout=\"{7}\"",
                     valStr);
 
-            Point topLeftPoint = SGGeometryUtil.GraphicToClient(_geometry as ISGPoint, rect, env);
+            Point centerPoint = SGGeometryUtil.GraphicToClient(_geometry as ISGPoint, rect, env);
 
-            int svgHeight = Convert.ToInt32(rect.Width / env.Width * this._width);
-            int svgWidth = Convert.ToInt32(rect.Width / env.Width * this._height);
+            int svgWidth = Convert.ToInt32(rect.Width / env.Width * this._width);
+            int svgHeight = Convert.ToInt32(rect.Width / env.Width * this._height);
 
             object[] val ={
-                              topLeftPoint.X - svgHeight / 2,
-                              topLeftPoint.Y - svgWidth / 2 + _font.Height,
+                              centerPoint.X - svgWidth / 2,
+                              centerPoint.Y - svgHeight / 2 + _font.Height,
                               this._font.Size,
                               this._color.ToSVG(),
                               SecurityElement.Escape(this._font.Name),
