@@ -70,8 +70,7 @@ namespace WFControlEx.PropertySurport.SGElement
                 {
                     list.Add(new SGPointPropertySurport(points[i]));
                 }
-                SGPointCollectionPropertySurport pSurport = new SGPointCollectionPropertySurport(3, _sgControl, _element, list);
-                return pSurport;
+                return new SGPointCollectionPropertySurport(3, _sgControl, _element, list);
             }
         }
 

@@ -82,8 +82,7 @@ namespace WFControlEx.PropertySurport.SGElement
         {
             get
             {
-                SGEllipsePropertySurport pSurport = SGEllipsePropertySurport.NewInstance(_sgControl, _element);
-                return pSurport;
+                return SGEllipsePropertySurport.NewInstance(_sgControl, _element);
             }
         }
 

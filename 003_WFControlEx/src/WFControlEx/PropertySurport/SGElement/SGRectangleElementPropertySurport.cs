@@ -95,8 +95,7 @@ namespace WFControlEx.PropertySurport.SGElement
                 {
                     list.Add(new SGPointPropertySurport(points[i]));
                 }
-                SGPointCollectionPropertySurport pSurport = new SGPointCollectionPropertySurport(-1, _sgControl, _element, list);
-                return pSurport;
+                return new SGPointCollectionPropertySurport(-1, _sgControl, _element, list);
             }
         }
 

@@ -59,15 +59,14 @@ namespace WFControlEx.PropertySurport.Util
             CollectionForm collectionForm = sender as CollectionForm;
             if (collectionForm.DialogResult != DialogResult.Cancel)
             {
-                SGAttributeCollectionPropertySurport pSurports = _editValue;
-                SimpleGraphic.SGUtil.ISGAttributeCollection attributes = pSurports.Element.Attributes;
+                SimpleGraphic.SGUtil.ISGAttributeCollection attributes = _editValue.Element.Attributes;
                 attributes.Clear();
-                for (int i = 0; i < pSurports.Count; i++)
+                for (int i = 0; i < _editValue.Count; i++)
                 {
-                    attributes.Add(new SGKeyValue(pSurports[i].Key, pSurports[i].Value));
+                    attributes.Add(new SGKeyValue(_editValue[i].Key, _editValue[i].Value));
                 }
-                pSurports.SGControl.ActiveSheet.ModifyElement(pSurports.Element);
-                pSurports.SGControl.Refresh();
+                _editValue.SGControl.ActiveSheet.ModifyElement(_editValue.Element);
+                _editValue.SGControl.Refresh();
             }
             else
             {
