@@ -56,7 +56,7 @@ namespace GraphicSample
             this.sepEdit5 = new System.Windows.Forms.ToolStripSeparator();
             this.menuAttribute = new System.Windows.Forms.ToolStripMenuItem();
             this.menuOperation = new System.Windows.Forms.ToolStripMenuItem();
-            this.menunothing = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuNothing = new System.Windows.Forms.ToolStripMenuItem();
             this.menuPickElements = new System.Windows.Forms.ToolStripMenuItem();
             this.menuMoveSelectElement = new System.Windows.Forms.ToolStripMenuItem();
             this.menuEditSelectElement = new System.Windows.Forms.ToolStripMenuItem();
@@ -239,7 +239,7 @@ namespace GraphicSample
             // menuOperation
             // 
             this.menuOperation.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menunothing,
+            this.menuNothing,
             this.menuPickElements,
             this.menuMoveSelectElement,
             this.menuEditSelectElement,
@@ -260,10 +260,10 @@ namespace GraphicSample
             this.menuZoomOut});
             this.menuOperation.Name = "menuOperation";
             this.menuOperation.Text = "操作";
-            this.menunothing.Name = "menunothing";
-            this.menunothing.Tag = "nothing";
-            this.menunothing.Text = "无操作";
-            this.menunothing.Click += new System.EventHandler(this.menuOperation_Click);
+            this.menuNothing.Name = "menuNothing";
+            this.menuNothing.Tag = "nothing";
+            this.menuNothing.Text = "无操作";
+            this.menuNothing.Click += new System.EventHandler(this.menuOperation_Click);
             this.menuPickElements.Name = "menuPickElements";
             this.menuPickElements.Tag = "PickElements";
             this.menuPickElements.Text = "选择";
@@ -455,7 +455,7 @@ namespace GraphicSample
         private System.Windows.Forms.ToolStripSeparator sepEdit5;
         private System.Windows.Forms.ToolStripMenuItem menuAttribute;
         private System.Windows.Forms.ToolStripMenuItem menuOperation;
-        private System.Windows.Forms.ToolStripMenuItem menunothing;
+        private System.Windows.Forms.ToolStripMenuItem menuNothing;
         private System.Windows.Forms.ToolStripMenuItem menuPickElements;
         private System.Windows.Forms.ToolStripMenuItem menuMoveSelectElement;
         private System.Windows.Forms.ToolStripMenuItem menuEditSelectElement;

@@ -21,9 +21,9 @@ namespace GraphicSample.tool
             this.tabPageOuter = new System.Windows.Forms.TabPage();
             this.dataGridViewOuterAttributes = new System.Windows.Forms.DataGridView();
             this.tabPageInner = new System.Windows.Forms.TabPage();
-            this.dataGridViewInnerAttributs = new System.Windows.Forms.DataGridView();
+            this.dataGridViewInnerAttributes = new System.Windows.Forms.DataGridView();
             this.tabPageSVG = new System.Windows.Forms.TabPage();
-            this.dataGridViewSVGAttributs = new System.Windows.Forms.DataGridView();
+            this.dataGridViewSVGAttributes = new System.Windows.Forms.DataGridView();
             this.panel2 = new System.Windows.Forms.Panel();
             this.btnEdit = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
@@ -34,9 +34,9 @@ namespace GraphicSample.tool
             this.tabPageOuter.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewOuterAttributes)).BeginInit();
             this.tabPageInner.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewInnerAttributs)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewInnerAttributes)).BeginInit();
             this.tabPageSVG.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSVGAttributs)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSVGAttributes)).BeginInit();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -97,7 +97,7 @@ namespace GraphicSample.tool
             // 
             // tabPageInner
             // 
-            this.tabPageInner.Controls.Add(this.dataGridViewInnerAttributs);
+            this.tabPageInner.Controls.Add(this.dataGridViewInnerAttributes);
             this.tabPageInner.Location = new System.Drawing.Point(4, 21);
             this.tabPageInner.Name = "tabPageInner";
             this.tabPageInner.Padding = new System.Windows.Forms.Padding(3);
@@ -106,22 +106,22 @@ namespace GraphicSample.tool
             this.tabPageInner.Text = "内部属性";
             this.tabPageInner.UseVisualStyleBackColor = true;
             // 
-            // dataGridViewInnerAttributs
+            // dataGridViewInnerAttributes
             // 
-            this.dataGridViewInnerAttributs.AllowUserToAddRows = false;
-            this.dataGridViewInnerAttributs.AllowUserToDeleteRows = false;
-            this.dataGridViewInnerAttributs.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridViewInnerAttributs.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dataGridViewInnerAttributs.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
-            this.dataGridViewInnerAttributs.Location = new System.Drawing.Point(3, 3);
-            this.dataGridViewInnerAttributs.Name = "dataGridViewInnerAttributs";
-            this.dataGridViewInnerAttributs.RowTemplate.Height = 23;
-            this.dataGridViewInnerAttributs.Size = new System.Drawing.Size(164, 255);
-            this.dataGridViewInnerAttributs.TabIndex = 3;
+            this.dataGridViewInnerAttributes.AllowUserToAddRows = false;
+            this.dataGridViewInnerAttributes.AllowUserToDeleteRows = false;
+            this.dataGridViewInnerAttributes.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewInnerAttributes.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridViewInnerAttributes.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
+            this.dataGridViewInnerAttributes.Location = new System.Drawing.Point(3, 3);
+            this.dataGridViewInnerAttributes.Name = "dataGridViewInnerAttributes";
+            this.dataGridViewInnerAttributes.RowTemplate.Height = 23;
+            this.dataGridViewInnerAttributes.Size = new System.Drawing.Size(164, 255);
+            this.dataGridViewInnerAttributes.TabIndex = 3;
             // 
             // tabPageSVG
             // 
-            this.tabPageSVG.Controls.Add(this.dataGridViewSVGAttributs);
+            this.tabPageSVG.Controls.Add(this.dataGridViewSVGAttributes);
             this.tabPageSVG.Location = new System.Drawing.Point(4, 21);
             this.tabPageSVG.Name = "tabPageSVG";
             this.tabPageSVG.Size = new System.Drawing.Size(170, 261);
@@ -129,18 +129,18 @@ namespace GraphicSample.tool
             this.tabPageSVG.Text = "SVG属性";
             this.tabPageSVG.UseVisualStyleBackColor = true;
             // 
-            // dataGridViewSVGAttributs
+            // dataGridViewSVGAttributes
             // 
-            this.dataGridViewSVGAttributs.AllowUserToAddRows = false;
-            this.dataGridViewSVGAttributs.AllowUserToDeleteRows = false;
-            this.dataGridViewSVGAttributs.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridViewSVGAttributs.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dataGridViewSVGAttributs.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
-            this.dataGridViewSVGAttributs.Location = new System.Drawing.Point(0, 0);
-            this.dataGridViewSVGAttributs.Name = "dataGridViewSVGAttributs";
-            this.dataGridViewSVGAttributs.RowTemplate.Height = 23;
-            this.dataGridViewSVGAttributs.Size = new System.Drawing.Size(170, 261);
-            this.dataGridViewSVGAttributs.TabIndex = 3;
+            this.dataGridViewSVGAttributes.AllowUserToAddRows = false;
+            this.dataGridViewSVGAttributes.AllowUserToDeleteRows = false;
+            this.dataGridViewSVGAttributes.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewSVGAttributes.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridViewSVGAttributes.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
+            this.dataGridViewSVGAttributes.Location = new System.Drawing.Point(0, 0);
+            this.dataGridViewSVGAttributes.Name = "dataGridViewSVGAttributes";
+            this.dataGridViewSVGAttributes.RowTemplate.Height = 23;
+            this.dataGridViewSVGAttributes.Size = new System.Drawing.Size(170, 261);
+            this.dataGridViewSVGAttributes.TabIndex = 3;
             // 
             // panel2
             // 
@@ -203,9 +203,9 @@ namespace GraphicSample.tool
             this.tabPageOuter.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewOuterAttributes)).EndInit();
             this.tabPageInner.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewInnerAttributs)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewInnerAttributes)).EndInit();
             this.tabPageSVG.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSVGAttributs)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSVGAttributes)).EndInit();
             this.panel2.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -221,7 +221,7 @@ namespace GraphicSample.tool
         private System.Windows.Forms.TabPage tabPageInner;
         private System.Windows.Forms.DataGridView dataGridViewOuterAttributes;
         private System.Windows.Forms.TabPage tabPageSVG;
-        private System.Windows.Forms.DataGridView dataGridViewInnerAttributs;
-        private System.Windows.Forms.DataGridView dataGridViewSVGAttributs;
+        private System.Windows.Forms.DataGridView dataGridViewInnerAttributes;
+        private System.Windows.Forms.DataGridView dataGridViewSVGAttributes;
     }
 }

@@ -32,9 +32,9 @@ namespace GraphicSample.tool
         {
             this.InitDataGridView(this.dataGridViewOuterAttributes);
 
-            this.InitDataGridView(this.dataGridViewInnerAttributs);
+            this.InitDataGridView(this.dataGridViewInnerAttributes);
 
-            this.InitDataGridView(this.dataGridViewSVGAttributs);
+            this.InitDataGridView(this.dataGridViewSVGAttributes);
 
             this.ReFreshDataGridElement();
         }
@@ -42,24 +42,24 @@ namespace GraphicSample.tool
         private void InitDataGridView(DataGridView view)
         {
             view.Columns.Clear();
-            DataGridViewColumn key = new DataGridViewColumn();
-            key.Width = view.Parent.Width / 2 - 5;
-            key.HeaderText = "属性名称";
-            key.Name = "属性名称";
-            key.DataPropertyName = "Key";
-            DataGridViewCell cellname = new DataGridViewTextBoxCell();
-            cellname.Style.BackColor = Color.Gray;
-            key.CellTemplate = cellname;
-            view.Columns.Add(key);
-            key = new DataGridViewColumn();
-            key.HeaderText = "属性值";
-            key.Name = "属性值";
-            key.Width = view.Parent.Width / 2;
-            key.DataPropertyName = "Value";
-            cellname = new DataGridViewTextBoxCell();
-            cellname.Style.BackColor = Color.White;
-            key.CellTemplate = cellname;
-            view.Columns.Add(key);
+            DataGridViewColumn column = new DataGridViewColumn();
+            column.Width = view.Parent.Width / 2 - 5;
+            column.HeaderText = "属性名称";
+            column.Name = "属性名称";
+            column.DataPropertyName = "Key";
+            DataGridViewCell cell = new DataGridViewTextBoxCell();
+            cell.Style.BackColor = Color.Gray;
+            column.CellTemplate = cell;
+            view.Columns.Add(column);
+            column = new DataGridViewColumn();
+            column.HeaderText = "属性值";
+            column.Name = "属性值";
+            column.Width = view.Parent.Width / 2;
+            column.DataPropertyName = "Value";
+            cell = new DataGridViewTextBoxCell();
+            cell.Style.BackColor = Color.White;
+            column.CellTemplate = cell;
+            view.Columns.Add(column);
             view.RowHeadersVisible = false;
             view.MultiSelect = false;
             view.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -68,10 +68,10 @@ namespace GraphicSample.tool
 
         public void ReFreshDataGridElement()
         {
-            ISGElementCollection col = this._sgcontrol.ActiveSheet.SelectContainer;
-            if (col.Count == 1)
+            ISGElementCollection selectElements = this._sgcontrol.ActiveSheet.SelectContainer;
+            if (selectElements.Count == 1)
             {
-                this._element = col[0];
+                this._element = selectElements[0];
                 this.ReFreshDataGridList(this._element);
             }
         }
@@ -79,8 +79,8 @@ namespace GraphicSample.tool
         private void ReFreshDataGridList(ISGElement element)
         {
             this.dataGridViewOuterAttributes.Rows.Clear();
-            this.dataGridViewSVGAttributs.Rows.Clear();
-            this.dataGridViewInnerAttributs.Rows.Clear();
+            this.dataGridViewSVGAttributes.Rows.Clear();
+            this.dataGridViewInnerAttributes.Rows.Clear();
             if (element == null)
                 return;
 
@@ -102,9 +102,9 @@ namespace GraphicSample.tool
                 PropertyInfo[] svgprops = svgType.GetProperties();
                 foreach (PropertyInfo p in svgprops)
                 {
-                    index = this.dataGridViewSVGAttributs.Rows.Add(1);
-                    this.dataGridViewSVGAttributs[0, index].Value = p.Name;
-                    this.dataGridViewSVGAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                    index = this.dataGridViewSVGAttributes.Rows.Add(1);
+                    this.dataGridViewSVGAttributes[0, index].Value = p.Name;
+                    this.dataGridViewSVGAttributes[1, index].Value = p.GetValue(element, null).ToString();
                 }
             }
 
@@ -118,9 +118,9 @@ namespace GraphicSample.tool
                         continue;
                     if (p.Name == "Item")
                         continue;
-                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                 }
                 {
                     Type innertype;
@@ -133,9 +133,9 @@ namespace GraphicSample.tool
                                 PropertyInfo[] iconprops = innertype.GetProperties();
                                 foreach (PropertyInfo p in iconprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -146,9 +146,9 @@ namespace GraphicSample.tool
                                 foreach (PropertyInfo p in imgprops)
                                 {
 
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -160,9 +160,9 @@ namespace GraphicSample.tool
 
                                 foreach (PropertyInfo p in polyprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -172,9 +172,9 @@ namespace GraphicSample.tool
                                 PropertyInfo[] polyprops = innertype.GetProperties();
                                 foreach (PropertyInfo p in polyprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -185,9 +185,9 @@ namespace GraphicSample.tool
                                 PropertyInfo[] arcprops = innertype.GetProperties();
                                 foreach (PropertyInfo p in arcprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -197,9 +197,9 @@ namespace GraphicSample.tool
                                 PropertyInfo[] textprops = innertype.GetProperties();
                                 foreach (PropertyInfo p in textprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -209,9 +209,9 @@ namespace GraphicSample.tool
                                 PropertyInfo[] gprops = innertype.GetProperties();
                                 foreach (PropertyInfo p in gprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -221,9 +221,9 @@ namespace GraphicSample.tool
                                 PropertyInfo[] gprops = innertype.GetProperties();
                                 foreach (PropertyInfo p in gprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -233,9 +233,9 @@ namespace GraphicSample.tool
                                 PropertyInfo[] gprops = innertype.GetProperties();
                                 foreach (PropertyInfo p in gprops)
                                 {
-                                    index = this.dataGridViewInnerAttributs.Rows.Add(1);
-                                    this.dataGridViewInnerAttributs[0, index].Value = p.Name;
-                                    this.dataGridViewInnerAttributs[1, index].Value = p.GetValue(element, null).ToString();
+                                    index = this.dataGridViewInnerAttributes.Rows.Add(1);
+                                    this.dataGridViewInnerAttributes[0, index].Value = p.Name;
+                                    this.dataGridViewInnerAttributes[1, index].Value = p.GetValue(element, null).ToString();
                                 }
                             }
                             break;
@@ -269,10 +269,9 @@ namespace GraphicSample.tool
                 MessageBox.Show("只能增加自定义属性");
                 return;
             }
-            FrmTextAttributeEditor frmEidt = null;
-            frmEidt = new FrmTextAttributeEditor(this._sgcontrol, this._element,
+            FrmTextAttributeEditor frmEdit = new FrmTextAttributeEditor(this._sgcontrol, this._element,
                 this.tabControl1.SelectedIndex, this.tabControl1.SelectedIndex == 0, "新属性", "新属性值");
-            if (frmEidt.ShowDialog() == DialogResult.OK)
+            if (frmEdit.ShowDialog() == DialogResult.OK)
             {
                 this.ReFreshDataGridElement();
             }
@@ -283,7 +282,7 @@ namespace GraphicSample.tool
             if (this._element == null)
                 return;
 
-            FrmTextAttributeEditor frmEidt = null;
+            FrmTextAttributeEditor frmEdit = null;
             switch (this.tabControl1.SelectedIndex)
             {
                 case 0://外部属性
@@ -293,42 +292,42 @@ namespace GraphicSample.tool
                         return;
                     }
                     DataGridViewRow row1 = this.dataGridViewOuterAttributes.SelectedRows[0];
-                    frmEidt = new FrmTextAttributeEditor(_sgcontrol, _element, this.tabControl1.SelectedIndex,
+                    frmEdit = new FrmTextAttributeEditor(_sgcontrol, _element, this.tabControl1.SelectedIndex,
                         this.tabControl1.SelectedIndex == 0, row1.Cells[0].Value.ToString(),
                         row1.Cells[1].Value.ToString());
                     break;
                 case 1:
-                    if (this.dataGridViewInnerAttributs.SelectedRows.Count != -1)
+                    if (this.dataGridViewInnerAttributes.SelectedRows.Count != -1)
                     {
                         MessageBox.Show("现在暂时不让修改内部属性");
                         return;
                     }
 
-                    if (this.dataGridViewInnerAttributs.SelectedRows.Count != 1)
+                    if (this.dataGridViewInnerAttributes.SelectedRows.Count != 1)
                     {
                         MessageBox.Show("必须选中一行,且只能选中一行数据!");
                         return;
                     }
-                    DataGridViewRow row2 = this.dataGridViewInnerAttributs.SelectedRows[0];
-                    frmEidt = new FrmTextAttributeEditor(_sgcontrol, _element, this.tabControl1.SelectedIndex,
+                    DataGridViewRow row2 = this.dataGridViewInnerAttributes.SelectedRows[0];
+                    frmEdit = new FrmTextAttributeEditor(_sgcontrol, _element, this.tabControl1.SelectedIndex,
                         this.tabControl1.SelectedIndex == 0, row2.Cells[0].Value.ToString(),
                         row2.Cells[1].Value.ToString());
                     break;
                 case 2:
-                    if (this.dataGridViewSVGAttributs.SelectedRows.Count != 1)
+                    if (this.dataGridViewSVGAttributes.SelectedRows.Count != 1)
                     {
                         MessageBox.Show("必须选中一行,且只能选中一行数据!");
                         return;
                     }
-                    DataGridViewRow row = this.dataGridViewSVGAttributs.SelectedRows[0];
-                    frmEidt = new FrmTextAttributeEditor(_sgcontrol, _element, this.tabControl1.SelectedIndex,
+                    DataGridViewRow row = this.dataGridViewSVGAttributes.SelectedRows[0];
+                    frmEdit = new FrmTextAttributeEditor(_sgcontrol, _element, this.tabControl1.SelectedIndex,
                         this.tabControl1.SelectedIndex == 0, row.Cells[0].Value.ToString(),
                         row.Cells[1].Value.ToString());
                     break;
                 default:
                     return;
             }
-            if (frmEidt.ShowDialog() == DialogResult.OK)
+            if (frmEdit.ShowDialog() == DialogResult.OK)
             {
                 this.ReFreshDataGridElement();
                 if (this.tabControl1.SelectedIndex == 1)
