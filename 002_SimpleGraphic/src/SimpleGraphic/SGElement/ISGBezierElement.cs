@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using SimpleGraphic.SGCore;
 using SimpleGraphic.SGShape;
 using SimpleGraphic.SGUtil;
-using SimpleGraphic.SGUtil;
 using SimpleGraphic.SGSVGSurport;
 
 namespace SimpleGraphic.SGElement
