@@ -665,20 +665,16 @@ namespace SimpleGraphic.SGElement
 			element.LabelFont =(ISGFont)_labelFont.Clone();
 			element.LabelLocation =(ISGLabelLocation)_labelLocation.Clone();
 			element.BackShowLabel =_backShowLabel;
-			ISGSVGElementSurport support = element;
-			if (support!=null)
-			{
-				support.onfocusin =_onfocusin;
-				support.onfocuout =_onfocuout;
-				support.onactivate =_onactivate;
-				support.onclick =_onclick;
-				support.onmousedown =_onmousedown;
-				support.onmouseup =_onmouseup;
-				support.onmousemove =_onmousemove;
-				support.onmouseout=_onmouseout;
-				support.ShowSupperLink =_showSupperLink;
-				support.SupperLink =_supperLink;
-			}
+			element.onfocusin =_onfocusin;
+			element.onfocuout =_onfocuout;
+			element.onactivate =_onactivate;
+			element.onclick =_onclick;
+			element.onmousedown =_onmousedown;
+			element.onmouseup =_onmouseup;
+			element.onmousemove =_onmousemove;
+			element.onmouseout=_onmouseout;
+			element.ShowSupperLink =_showSupperLink;
+			element.SupperLink =_supperLink;
 			return element;
 		}
 		#endregion 
