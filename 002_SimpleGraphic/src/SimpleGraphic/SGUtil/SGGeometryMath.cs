@@ -489,10 +489,7 @@ namespace SimpleGraphic.SGUtil
             if (Math.Abs(point3.X - point4.X) < Math.Abs(point3.Y - point4.Y))
             {
                 points = CalCircleWithLineInsertPoints(new SGPoint(circlePoint.Y, circlePoint.X), radius, new SGPoint(point3.Y, point3.X), new SGPoint(point4.Y, point4.X));
-                for (int i = 0; points != null && i < points.Count; i++)
-                {
-                    points[i].PutCoords(points[i].Y, points[i].X);
-                }
+                SwapXY(points);
                 return points;
             }
 
@@ -576,10 +573,7 @@ namespace SimpleGraphic.SGUtil
             {
                 ISGEllipse swapped = new SGEllipse { Center = new SGPoint(ellipse.Center.Y, ellipse.Center.X), XRadius = ellipse.YRadius, YRadius = ellipse.XRadius };
                 points = CalEllipseWithLineInsertPoints(swapped, new SGPoint(point3.Y, point3.X), new SGPoint(point4.Y, point4.X));
-                for (int i = 0; points != null && i < points.Count; i++)
-                {
-                    points[i].PutCoords(points[i].Y, points[i].X);
-                }
+                SwapXY(points);
                 if (points != null)
                 {
                     RotatePoints(points, ellipse.Center, ellipse.Angle);
@@ -634,6 +628,17 @@ namespace SimpleGraphic.SGUtil
 
             RotatePoints(points, ellipse.Center, ellipse.Angle);
             return points;
+        }
+
+        /// <summary>
+        /// 交换点集中每个点的X、Y坐标（点集为null时不做）。
+        /// </summary>
+        private static void SwapXY(ISGPointCollection points)
+        {
+            for (int i = 0; points != null && i < points.Count; i++)
+            {
+                points[i].PutCoords(points[i].Y, points[i].X);
+            }
         }
         #endregion
     }
